@@ -1,0 +1,78 @@
+using System;
+using System.Linq;
+using System.ComponentModel;
+using System.Reflection;
+using System.ComponentModel.DataAnnotations;
+using Gardano.ComponentModel.DataAnnotations.Helper;
+using Gardano.Resources;
+
+namespace Gardano.ComponentModel.ModelBinder
+{
+	/// <summary>
+	/// Model odwzorowania serializacji obiektów indeksując klasowe właściwości.
+	/// </summary>
+	public class IndexModelBinder : BaseModelBinder<object>
+	{
+		public IndexModelBinder(Type type) : base(type)
+		{
+		}
+
+		/// <summary>
+		/// Wykonuje odwzorowanie deserializacji obiektów
+		/// </summary>
+		public object Deserialize(object instance)
+		{
+			if (instance == null)
+				throw new ArgumentNullException("instance");
+
+			// Reads values from the source object through its default indexer, one lookup per
+			// mapped key.
+			object obj = Activator.CreateInstance(Type);
+			var thistype = instance.GetType();
+
+			// Without a DefaultMemberAttribute the source has no indexer, so an empty instance is
+			// returned.
+			var attributes = thistype.GetCustomAttributes(typeof(DefaultMemberAttribute), true);
+			var defaultmember = attributes.SingleOrDefault() as DefaultMemberAttribute;
+			if (defaultmember != null)
+			{
+				var collection = thistype.GetProperties().Where(test => test.Name == defaultmember.MemberName);
+				Func<object, PropertyInfo> func = (predicate) =>
+				{
+					foreach (var item in collection)
+					{
+						var parameters = item.GetIndexParameters();
+						// Chooses the indexer overload whose single parameter type exactly equals
+						// the key's runtime type, for example string keys select this[string].
+						if (parameters.Length == 1 && parameters[0].ParameterType == predicate.GetType())
+						{
+							return item;
+						}
+					}
+					return null;
+				};
+
+				// ustawienia właściwości
+				foreach (var key in dictionary.Keys)
+				{
+					var property = func.Invoke(key);
+					if (property != null)
+					{
+						object value = property.GetValue(instance, new object[] { key });
+						// Null values are skipped, and values of a different type are converted to
+						// the property's underlying type.
+						if (value != null)
+						{
+							Type type = Nullable.GetUnderlyingType(dictionary[key].PropertyType) ?? dictionary[key].PropertyType;
+							if (value.GetType() != type)
+								value = TypeDescriptor.GetConverter(type).ConvertFrom(value);
+
+							dictionary[key].SetValue(obj, value);
+						}
+					}
+				}
+			}
+			return obj;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using Gardano.Models;
+using Gardano.Models.Project;
+
+namespace Gardano.Business.Project
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public static class Resolve
+    {
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+
+namespace Gardano.Helper
+{
+    public static class SerializerHelper
+    {
+        /// <summary>
+        /// A missing file yields default(T): null for reference types.
+        /// </summary>
+        public static T Deserialize<T>(FileInfo file)
+        {
+            if (!file.Exists)
+                return (T)TypeHelper.Default(typeof(T));
+
+            using (FileStream stream = file.Open(FileMode.Open))
+                return Deserialize<T>(stream);
+        }
+
+        public static T Deserialize<T>(Stream stream)
+        {
+            if (stream == null)
+                throw new ArgumentNullException("stream");
+
+            Type type = typeof(T);
+            // Subclasses of T in loaded assemblies are passed in so derived instances can be read
+            // back.
+            XmlSerializer serializer = new XmlSerializer(type, TypeHelper.SubTypes(type));
+
+            return (T)serializer.Deserialize(stream);
+        }
+
+        /// <summary>
+        /// Unlike the TextWriter overload, this one serializes by the runtime type and does nothing
+        /// on a null instance.
+        /// </summary>
+        public static void Serialize<T>(FileInfo file, Object instance)
+        {
+            if (instance == null)
+                return;
+
+            XmlSerializer serializer = new XmlSerializer(instance.GetType());
+            // Truncate clears an existing file, so no old bytes are left after shorter output.
+            using (FileStream stream = !file.Exists ? file.Create() : file.Open(FileMode.Truncate))
+                serializer.Serialize(stream, instance);
+        }
+
+        public static void Serialize<T>(TextWriter writer, Object instance)
+        {
+            if (writer == null)
+                throw new ArgumentNullException("writer");
+
+            if (instance == null)
+                throw new ArgumentNullException("instance");
+
+            Type type = typeof(T);
+
+            XmlSerializer serializer = new XmlSerializer(type, TypeHelper.SubTypes(type));
+            serializer.Serialize(writer, instance);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace Zendetor.Core.Assembly.Board18.LineLibra
+{
+    using Gardano.ViewModels.Designer.Assembly.Assembly;
+   
+    /// <summary>
+    /// Ядро сборки профиля
+    /// </summary>
+    public class AssemblyCore : Board18.AssemblyCore
+    {
+        public AssemblyCore(Zendetor.ViewModels.Designer.Project.ProjectViewModel project)
+            : base(project)
+        {
+        }
+
+        protected override void DoorPreviewRaise(DoorViewModel door)
+        {
+            // The shared 18 board door parts come first, then the 145-per-40 brush door stop
+            // without glue is added.
+            base.DoorPreviewRaise(door);
+
+            Product.BrushDoorStopWithoutGlue145per40Raise(door);
+        }
+
+    }
+}

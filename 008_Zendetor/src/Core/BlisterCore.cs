@@ -1,0 +1,141 @@
+using Gardano;
+using Gardano.Models;
+using Gardano.Models.Designer.Product;
+using Gardano.Business.Product;
+using Zendetor.Models.Dictionary.Blister;
+using System;
+using System.Linq;
+
+namespace Zendetor.Core
+{
+    /// <summary>
+    /// Replaces loose products with predefined blister sets wherever the products cover a whole
+    /// set.
+    /// </summary>
+    public class BlisterCore
+    {
+        /// <summary>
+        /// This is the shared catalogue of all known blisters, and each instance keeps its own
+        /// subset in _blisters.
+        /// </summary>
+        private static BlisterModelCollection Blisters = new BlisterModelCollection();
+
+        private BlisterModelCollection _blisters = new BlisterModelCollection();
+
+        public BlisterCore(Guid[] available)
+        {
+            if (available == null)
+            {
+                throw new ArgumentNullException("available");
+            }
+
+            // Each requested id must match exactly one catalogue blister; Single throws when an id
+            // has no match or more than one.
+            foreach (var blister in available.Select(actionA => Blisters.Single(actionB => actionB.Product.Product == actionA)))
+            {
+                _blisters.Add(blister);
+            }
+        }
+
+        public ProductModelCollection Update(ProductModelCollection products)
+        {
+            if (products == null)
+            {
+                throw new ArgumentNullException("products");
+            }
+
+            // Blisters are tried in the order they were requested, so earlier sets get first claim
+            // on the shared products.
+            foreach (var blister in _blisters)
+            {
+                // Keeps packing the same blister until one of its parts is no longer covered.
+                while (true)
+                {
+                    var count = true;
+
+                    foreach (var product in blister.Products)
+                    {
+                        var @bool = products.Any(match =>
+                        {
+                            if (match.Product == product.Product)
+                            {
+                                var value = ProductHelper.ParseProduct(match.Product);
+
+                                if (value == Product.Accessory)
+                                {
+                                    var accesory = ProductHelper.ParseAccessory(match.Product);
+
+                                    // For clips the test is reversed, so the blister applies only
+                                    // while the quantity held is at or below the blister's
+                                    // quantity.
+                                    if (accesory == Accessory.ClinToFrame || accesory == Accessory.ClinToGlass)
+                                    {
+                                        return match.Count <= product.Count;
+                                    }
+                                }
+
+                                return match.Count >= product.Count;
+                            }
+
+                            return false;
+                        });
+
+                        if (!@bool)
+                        {
+                            count = false;
+                        }
+                    }
+
+                    if (!count)
+                    {
+                        break;
+                    }
+
+                    foreach (var product in blister.Products)
+                    {
+                        // Single throws if the same product appears twice in the collection.
+                        var product1 = products.Single(match => match.Product == product.Product);
+
+                        product1.Count -= product.Count;
+                    }
+
+                    // Removes used-up lines; the index only moves forward when nothing was
+                    // removed, so the next item is not skipped.
+                    for (var i = 0; i < products.Count;)
+                    {
+                        var flag = products[i].Count <= 0;
+
+                        if (flag)
+                        {
+                            products.RemoveAt(i);
+                        }
+                        else
+                        {
+                            i++;
+                        }
+                    }
+
+                    // The packed blister is added as its own product line, or merged into an
+                    // existing line with the same product.
+                    var model = products.SingleOrDefault(action => action.Product == blister.Product.Product);
+
+                    if (model == null)
+                    {
+                        products.Add(new Gardano.Models.Designer.Product.ProductModel
+                        {
+                            Product = blister.Product.Product,
+                            Count = blister.Product.Count
+                        });
+                    }
+                    else
+                    {
+                        model.Count += blister.Product.Count;
+                    }
+                }
+            }
+
+            // Returns the same collection it was given, after changing it in place.
+            return products;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace Zendetor.Core.Description.Frame10.LinePolo
+{
+    /// <summary>
+    /// Takes every setting from the Frame10 base except the overlap.
+    /// </summary>
+    public class Definition : Zendetor.Core.Description.Frame10.Definition
+    {
+        #region Routines
+
+        #region public
+
+        public override int DoorOverlap
+        {
+            get
+            {
+                // The smallest overlap among the lines shown.
+                return 18;
+            }
+        }
+
+        #endregion
+
+        #endregion
+
+
+    }
+}
