@@ -11,7 +11,7 @@ namespace Gardano {
 		/// <summary>
 		/// An empty array is rejected here because Min and Max would throw on it later.
 		/// </summary>
-		public Between(IComparable[] values) {
+		public Between(params IComparable[] values) {
 			if (values == null || values.Length == 0) {
 				throw new ArgumentNullException("values");
 			}

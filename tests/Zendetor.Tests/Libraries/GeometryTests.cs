@@ -1,0 +1,43 @@
+using System.Linq;
+using Gardano;
+using Xunit;
+
+namespace Zendetor.Tests.Libraries
+{
+    public class GeometryTests
+    {
+        private static readonly Point[] Panel = { new Point(0, 0), new Point(1000, 0), new Point(1000, 2000), new Point(0, 2000) };
+
+        [Fact]
+        public void CuttingAlongAJoinLineSplitsThePanelInTwo()
+        {
+            var join = Straight.Activator(new Point(0, 800), new Point(1000, 800));
+
+            var outline = Points.Sheath(Panel);
+            foreach (var root in join.RootPerAxis(Panel).ToArray())
+            {
+                outline.Add(root);
+            }
+
+            var parts = Points.Cutting(outline, new[] { join });
+
+            Assert.Equal(2, parts.Length);
+            Assert.Equal(new[] { 800L, 1200L }, parts.Select(p => Points.Size(p).Height).OrderBy(h => h));
+            Assert.Equal(1000m * 2000m, parts.Sum(p => Points.Surface(Points.Sheath(p))));
+        }
+
+        [Fact]
+        public void ClippingKeepsThePartInsideTheBounds()
+        {
+            var clipped = Points.Clipping(Panel, 100, 600, 500, 2500);
+
+            Assert.Equal(new Size(500, 1500), Points.Size(clipped));
+        }
+
+        [Fact]
+        public void SectionLengthIsTheDistanceOfItsEnds()
+        {
+            Assert.Equal(5m, new Section(new Point(0, 0), new Point(3, 4)).Length());
+        }
+    }
+}
