@@ -1,6 +1,5 @@
 #region using
 
-using Gardano.Extensions;
 #endregion
 
 namespace Gardano

@@ -5,7 +5,6 @@ namespace Gardano.Core
     using System.Linq;
     using Gardano.Business.Color;
     using Gardano.Business.Product;
-    using Gardano.Linq;
     using Gardano.Models;
     using Gardano.Models.Designer.Product;
     using Gardano.Models.Dictionary;
@@ -15,6 +14,8 @@ namespace Gardano.Core
     using Gardano.ViewModels.Designer.Project;
     using ProductModel = Gardano.Models.Designer.Product.ProductModel;
     using ProductViewModel = Gardano.ViewModels.Designer.Assembly.ProductViewModel;
+    using ProductModelCollection = Gardano.Models.Designer.Product.ProductModelCollection;
+    using ProductViewModelCollection = Gardano.ViewModels.Designer.Product.ProductViewModelCollection;
 
     /// <summary>
     /// Предоставляет механизмы построения описание изделия при редактирование в чертежном редакторе.

@@ -56,7 +56,7 @@ namespace Gardano.Core
                         // project can show them.
                         if (core.ProductGet(action) == null)
                         {
-                            FormModel form = ProductHelper.ParseForm(action);
+                            Gardano.Models.Form form = ProductHelper.ParseForm(action);
                             core.ProductTextureAdd(action, TextureHelper.TextureGroup(form), TextureResource.NamePrint);
                         }
                     }

@@ -34,7 +34,9 @@ namespace Gardano.Models
 
         Hinge = 0x11,
 
-        Set = 0x12
+        Set = 0x12,
+
+        Invalid = 0xFF
 
     }
 

@@ -14,7 +14,7 @@ namespace Gardano.ViewModelsConverters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // Unboxing throws if the value is null or not a Thickness.
-            Thickness thickness = (global::System.Windows.Thickness)value;
+            System.Windows.Thickness thickness = (global::System.Windows.Thickness)value;
 
             double left = thickness.Left;
             double right = thickness.Right;
@@ -23,7 +23,7 @@ namespace Gardano.ViewModelsConverters
 
             // The returned thickness keeps the same four sides; the constructor takes them in
             // left, top, right, bottom order.
-            return new Thickness(left, top, right, bottom);
+            return new System.Windows.Thickness(left, top, right, bottom);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

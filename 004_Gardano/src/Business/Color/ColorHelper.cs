@@ -53,7 +53,7 @@ namespace Gardano.Business.Color
 
         public enum Type : int
         {
-            Anoda = 0,
+            Anode = 0,
             RAL = 1,
             Wood = 2
         }
@@ -88,7 +88,7 @@ namespace Gardano.Business.Color
             }
             else
             {
-                // Values 129 to 247 count as wood; 0 to 7 and 248 to 255 fall back to Anoda.
+                // Values 129 to 247 count as wood; 0 to 7 and 248 to 255 fall back to Anode.
                 bool flag2 = Comparable.Between(true, (IComparable)extra, new IComparable[]
                 {
                     (byte)129,
@@ -100,7 +100,7 @@ namespace Gardano.Business.Color
                 }
                 else
                 {
-                    result = Type.Anoda;
+                    result = Type.Anode;
                 }
             }
             return result;

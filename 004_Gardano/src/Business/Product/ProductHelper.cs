@@ -58,7 +58,7 @@ namespace Gardano.Business.Product
         /// Reads the first four bytes as a little-endian Int32 and returns the Product member with
         /// that value.
         /// </summary>
-        public static Models.Product ParseProduct(Guid guid)
+        public static Models.Product ParseProduct(this Guid guid)
         {
             // An all-zero identifier is rejected up front as if it were a null argument.
             if (guid == Guid.Empty)

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 
 using System.Xml.Serialization;
 
-using Gardano.Extensions;
 using Gardano.Helper;
 
-using Gardano.Math;
-using Gardano.Math.Matrix;
 #endregion
 
 namespace Gardano.Models.Project

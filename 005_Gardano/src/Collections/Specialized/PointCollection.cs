@@ -26,6 +26,13 @@ namespace Gardano.Collections.Specialized {
 		public PointCollection(IEnumerable<Point> list) : this(list.ToList()) {
 		}
 
+		/// <summary>
+		/// The size of the bounding box of the points.
+		/// </summary>
+		public Size Size() {
+			return Points.Size(this);
+		}
+
 		public class Comparer : IComparer<Point> {
 			private readonly int _x;
 			private readonly int _y;

@@ -7,13 +7,14 @@ using Gardano.ViewModels.Designer.Dictionary.Texture;
 using Gardano.Windows.Input;
 using TexturesModelCollection = Gardano.Models.Dictionary.Product.TextureModelCollection;
 using GRes = Gardano.Resources.Dictionary.Group.NameResource;
-using Form = Gardano.Models.Form;
 using PHelper = Gardano.Business.Product.ProductHelper;
 using GHelper = Gardano.Business.Product.GroupHelper;
 using TextureModel = Gardano.Models.Dictionary.Product.TextureModel;
 
 namespace Gardano.ViewModels.Designer.Dictionary
 {
+    using Form = Gardano.Models.Form;
+
     /// <summary>
     /// Texture view model.
     /// </summary>

@@ -157,7 +157,7 @@ namespace Gardano.ViewModels.Designer.Form
         /// <summary>
         /// Returns the FormModel given to the constructor.
         /// </summary>
-        public static explicit operator FormModel(FormViewModel viewmodel)
+        public static implicit operator FormModel(FormViewModel viewmodel)
         {
             if (viewmodel == null)
             {

@@ -58,7 +58,7 @@ namespace Gardano.ViewModels.Designer.Profile
         /// <summary>
         /// Returns the same model instance that was passed to the constructor.
         /// </summary>
-        public static explicit operator ProfilModel(ProfilViewModel viewmodel)
+        public static implicit operator ProfilModel(ProfilViewModel viewmodel)
         {
             if (viewmodel == null)
             {

@@ -1,5 +1,5 @@
 using System;
-using Gardano.Framework.Core;
+using Framework.Core;
 using Gardano.Business.Property;
 using System.ComponentModel;
 

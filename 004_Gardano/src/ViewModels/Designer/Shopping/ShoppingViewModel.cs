@@ -1,6 +1,6 @@
 using System;
 using Gardano.ViewModels.Designer.Shopping;
-using Gardano.Framework.Core;
+using Framework.Core;
 using System.ComponentModel;
 
 namespace Gardano.ViewModels.Designer.Shopping

@@ -33,7 +33,7 @@ namespace Gardano.ViewModels.Designer.Assembly.Assembly
 
             // The form list is filled once from the door's forms; later changes to the door's
             // forms are not reflected here.
-            this.Forms = new FormViewModelCollection();
+            this.Forms = new Form.FormViewModelCollection();
             foreach (Gardano.ViewModels.Designer.Assembly.Form.FormViewModel _ in
                 door.Forms.Select(action => new ViewModels.Designer.Assembly.Form.FormViewModel(action)))
             {
@@ -50,7 +50,7 @@ namespace Gardano.ViewModels.Designer.Assembly.Assembly
         /// <summary>
         /// Форма объекта.
         /// </summary>
-        public FormViewModelCollection Forms
+        public Form.FormViewModelCollection Forms
         {
             get;
             set;

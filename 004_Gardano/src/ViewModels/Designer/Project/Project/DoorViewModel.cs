@@ -64,7 +64,7 @@ namespace Gardano.ViewModels.Designer.Project.Project
         /// <summary>
         /// Hands back the same model that was passed to the constructor.
         /// </summary>
-        public static explicit operator DoorModel(DoorViewModel viewmodel)
+        public static implicit operator DoorModel(DoorViewModel viewmodel)
         {
             if (viewmodel == null)
             {

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using Gardano.Models.Project.ProjectModel;
+using static Gardano.Models.Project.ProjectModel;
 
 namespace Gardano.ViewModels.Designer.Property.Property
 {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using Gardano.Collections.Specialized;
 
-using Gardano.Visual.Math;
 using System.Windows;
 
 namespace Gardano.ViewModels.Designer.Texture.Texture

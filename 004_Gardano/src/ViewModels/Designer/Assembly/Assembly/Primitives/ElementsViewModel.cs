@@ -1,4 +1,3 @@
-using Gardano.ViewModels.Designer.Assembly.Assembly.Straight;
 
 namespace Gardano.ViewModels.Designer.Assembly.Assembly.Primitives
 {
