@@ -42,7 +42,7 @@ namespace Gardano.Helper
         /// </summary>
         /// <param name="type">Тип объекта.</param>
         /// <returns>Коллекция подтипов.</returns>
-        public static Type[] SubTypes(Type type)
+        public static Type[] SubTypes(this Type type)
         {
             if (type == null)
                 throw new ArgumentNullException("type");

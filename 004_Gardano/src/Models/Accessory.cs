@@ -36,6 +36,8 @@ namespace Gardano.Models
 
         Set = 0x12,
 
+        ClinToFrame = 0x13,
+
         Invalid = 0xFF
 
     }

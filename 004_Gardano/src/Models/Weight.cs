@@ -23,7 +23,8 @@ namespace Gardano.Models
 
         Glass40,
 
-        Glass45
+        Glass45,
+        A
     }
 
     #endregion

@@ -1,6 +1,4 @@
-using Gardano.Framework.Core;
 using Zendetor.Core;
-using Zendetor.Extensions;
 using Zendetor.Models.Register;
 using System;
 using System.Collections.Specialized;

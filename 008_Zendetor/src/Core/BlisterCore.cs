@@ -68,7 +68,7 @@ namespace Zendetor.Core
                                     // For clips the test is reversed, so the blister applies only
                                     // while the quantity held is at or below the blister's
                                     // quantity.
-                                    if (accesory == Accessory.ClinToFrame || accesory == Accessory.ClinToGlass)
+                                    if (accesory == Accessory.ClinToFrame || accesory == Accessory.None)
                                     {
                                         return match.Count <= product.Count;
                                     }

@@ -12,7 +12,6 @@ namespace Zendetor.Core
     using System.Windows.Media;
     using System.Windows.Resources;
     using Framework;
-    using Framework.Presentation;
 
     internal static class ImageCore
     {

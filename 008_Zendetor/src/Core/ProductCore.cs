@@ -67,7 +67,7 @@ namespace Zendetor.Core
                     // Throws when the "Color" property is missing or is not a boxed short.
                     ColorHelper.Type type = ColorHelper.RalOrWood((short)this._project.Properties[@"Color"]);
 
-                    if (type != ColorHelper.Type.Empty)
+                    if (type != ColorHelper.Type.Anode)
                         products.Add(new ProductModel()
                         {
                             Product = type == ColorHelper.Type.Wood ? ProductHelper.Service.Wood : type == ColorHelper.Type.RAL ? ProductHelper.Service.RAL : Guid.Empty,
@@ -97,9 +97,16 @@ namespace Zendetor.Core
 
         public class FoldingCore : Gardano.Core.Project.FoldingCore
         {
-            public FoldingCore(ProjectModel project)
+            private readonly Definition _description;
+            public FoldingCore(ProjectModel project, Definition description)
                 : base(project)
             {
+                _description = description;
+                InitializeDescription();
+            }
+            protected override void InitializeDescription()
+            {
+                Description = _description;
             }
             public Guid[] DictionaryBlisters()
             {
@@ -122,9 +129,16 @@ namespace Zendetor.Core
 
                 return null;
             }
-            public PathwayCore(ProjectModel project)
+            private readonly Definition _description;
+            public PathwayCore(ProjectModel project, Definition description)
                 : base(project)
             {
+                _description = description;
+                InitializeDescription();
+            }
+            protected override void InitializeDescription()
+            {
+                Description = _description;
             }
             public Guid[] DictionaryBlisters()
             {
@@ -153,9 +167,16 @@ namespace Zendetor.Core
         }
         public class PullapartCore : Gardano.Core.Project.PullapartCore
         {
-            public PullapartCore(ProjectModel project)
+            private readonly Definition _description;
+            public PullapartCore(ProjectModel project, Definition description)
                 : base(project)
             {
+                _description = description;
+                InitializeDescription();
+            }
+            protected override void InitializeDescription()
+            {
+                Description = _description;
             }
             public Guid[] DictionaryBlisters()
             {
@@ -164,9 +185,16 @@ namespace Zendetor.Core
         }
         public class SlidingCore : Gardano.Core.Project.SlidingCore
         {
-            public SlidingCore(ProjectModel project)
+            private readonly Definition _description;
+            public SlidingCore(ProjectModel project, Definition description)
                 : base(project)
             {
+                _description = description;
+                InitializeDescription();
+            }
+            protected override void InitializeDescription()
+            {
+                Description = _description;
             }
             public Guid[] DictionaryBlisters()
             {

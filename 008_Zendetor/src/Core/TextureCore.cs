@@ -31,7 +31,7 @@ namespace Zendetor.Core
             // form.
             using (System.Drawing.Image image = ImageCore.Resize(System.Drawing.Image.FromFile(file), ImageCore.SVGA))
             {
-                foreach (Gardano.Models.Form model in new[] { Gardano.Models.Form.Window, Gardano.Models.Form.Doors, Gardano.Models.Form.Sill })
+                foreach (Gardano.Models.Form model in new[] { Gardano.Models.Form.Glass, Gardano.Models.Form.Plate, Gardano.Models.Form.Glass45 })
                 {
                     // A fresh DataCore is taken and disposed on every pass, so each form gets its
                     // own connection.

@@ -13,7 +13,7 @@ namespace Zendetor.Helper
         /// <summary>
         /// Splits on \r\n, \n or \r. An empty input gives an empty array, and a null input throws.
         /// </summary>
-        internal static string[] SplitPerLine(string input)
+        internal static string[] SplitPerLine(this string input)
         {
             string[] parts = new string[0];
 

@@ -13,6 +13,9 @@ using Gardano;
 using Gardano.Windows.Input;
 using Image=System.Windows.Controls.Image;
 using Panel = System.Windows.Controls.Panel;
+using Size = System.Windows.Size;
+using Thickness = System.Windows.Thickness;
+using Math = System.Math;
 
 namespace Zendetor.Windows
 {

@@ -24,7 +24,7 @@ namespace Zendetor.Business.Product
         }
         public static Guid TextureNew(Form form)
         {
-            return TextureNew(form, Glass.Colors);
+            return TextureNew(form, Glass.Print);
         }
     }
 }

@@ -9,8 +9,6 @@ namespace Zendetor.Core.Description
     using Gardano.Core.Project.Primitive;
     using Gardano.Helper;
     using Gardano.Resources;
-    using Gardano.Visual.Business;
-    using Zendetor.Models.Project.Primitive;
 
     public abstract class Definition : Gardano.Core.Project.Primitive.Definition
     {

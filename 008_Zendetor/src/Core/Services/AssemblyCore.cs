@@ -2,13 +2,11 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Gardano;
-using Gardano.Collections.Generic;
 using Gardano.Collections.ObjectModel;
 using Gardano.ComponentModel;
 using Gardano.Core;
 using Gardano.Models;
 using Gardano.Models.Project;
-using Gardano.Windows.Media;
 using Gardano.ViewModels;
 using Gardano.ViewModels.Designer.Assembly;
 using Gardano.ViewModels.Designer.Assembly.Assembly;
@@ -233,7 +231,7 @@ namespace Zendetor.Core.Services
                 {
                     var value = Gardano.Business.Product.ProductHelper.ParseForm(form.Product);
 
-                    if (value == Form.SideHung)
+                    if (value == Form.Glass)
                     {
                         // Glass fills are left out, so only non-glass side-hung forms get the 40
                         // seal.
@@ -265,7 +263,7 @@ namespace Zendetor.Core.Services
 
                     // Front-door forms always get the 45 seal; any other form gets it only when
                     // its product is one of the listed glasses.
-                    if (value != Form.FrontDoor)
+                    if (value != Form.Glass45)
                     {
                         if (zendetorGlass.All(action => action != form.Product))
                         {
@@ -323,9 +321,9 @@ namespace Zendetor.Core.Services
                     var value = Gardano.Business.Product.ProductHelper.ParseForm(form.Product);
 
                     // Only front-door and side-hung forms get glass clips.
-                    if (value != Form.FrontDoor)
+                    if (value != Form.Glass45)
                     {
-                        if (value != Form.SideHung)
+                        if (value != Form.Glass)
                         {
                             continue;
                         }

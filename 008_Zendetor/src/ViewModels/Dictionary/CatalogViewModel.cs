@@ -345,14 +345,14 @@ namespace Zendetor.ViewModels.Dictionary
 
         /// <summary>
         /// Allowed only where Price is allowed and every listed product, marked or not, parses as
-        /// Glass.Single.
+        /// Glass.Print.
         /// </summary>
         public Boolean RemoveCanExecute(Object parameter)
         {
             if (PriceCanExecute(parameter))
             {
                 var products = Helper.Products(this);
-                if (products.Any(action => ProductHelper.ParseFormGlass(action.Product) != Glass.Single))
+                if (products.Any(action => ProductHelper.ParseFormGlass(action.Product) != Glass.Print))
                     return false;
                 return true;
             }
@@ -361,7 +361,7 @@ namespace Zendetor.ViewModels.Dictionary
 
         /// <summary>
         /// Requires a loaded list with at least one marked product and every listed product parsing
-        /// as Product.Text; a list with no products is refused by the All check.
+        /// as Product.Texture; a list with no products is refused by the All check.
         /// </summary>
         public Boolean PriceCanExecute(Object parameter)
         {
@@ -370,7 +370,7 @@ namespace Zendetor.ViewModels.Dictionary
             var products = Helper.Products(this);
             if (products.All(action => !action.IsOpen))
                 return false;
-            if (products.Any(action => ProductHelper.ParseProduct(action.Product) != Gardano.Models.Product.Text))
+            if (products.Any(action => ProductHelper.ParseProduct(action.Product) != Gardano.Models.Product.Texture))
                 return false;
             return true;
         }

@@ -95,7 +95,7 @@ namespace Zendetor.Core.Description.Board18
             {
                 FormThickness result = new FormThickness();
 
-                result.Add(Form.Squar30, new Thickness(0, 0, 0, 0));
+                result.Add(Form.Plate, new Thickness(0, 0, 0, 0));
 
                 return result;
             }
@@ -118,7 +118,7 @@ namespace Zendetor.Core.Description.Board18
             {
                 FormWeight result = new FormWeight();
 
-                result.Add(Form.Squar30, 0);
+                result.Add(Form.Plate, 0);
 
                 return result;
             }
@@ -136,7 +136,7 @@ namespace Zendetor.Core.Description.Board18
         {
             get
             {
-                return new Form[] { Form.Squar30 };
+                return new Form[] { Form.Plate };
             }
         }
 

@@ -90,9 +90,9 @@ namespace Zendetor.Core.Description.Frame10
 
                 // The square form is clipped by 2 at top and bottom; the round forms have no
                 // clipping.
-                result.Add(Form.Squar30, new Thickness(0, 2, 0, 2));
-                result.Add(Form.Round14, new Thickness(0, 0, 0, 0));
-                result.Add(Form.Round17, new Thickness(0, 0, 0, 0));
+                result.Add(Form.Plate, new Thickness(0, 2, 0, 2));
+                result.Add(Form.Glass, new Thickness(0, 0, 0, 0));
+                result.Add(Form.Glass45, new Thickness(0, 0, 0, 0));
 
                 return result;
             }
@@ -114,9 +114,9 @@ namespace Zendetor.Core.Description.Frame10
 
                 // The round forms get scale 2 and the square form 0. The keys must match
                 // TextureAvailable.
-                result.Add(Form.Squar30, 0);
-                result.Add(Form.Round14, 2);
-                result.Add(Form.Round17, 2);
+                result.Add(Form.Plate, 0);
+                result.Add(Form.Glass, 2);
+                result.Add(Form.Glass45, 2);
 
                 return result;
             }
@@ -134,7 +134,7 @@ namespace Zendetor.Core.Description.Frame10
         {
             get
             {
-                return new Form[] { Form.Squar30, Form.Round14, Form.Round17 };
+                return new Form[] { Form.Plate, Form.Glass, Form.Glass45 };
             }
         }
 
@@ -143,7 +143,7 @@ namespace Zendetor.Core.Description.Frame10
             get
             {
                 // Three thicknesses, each pairing with one of the forms.
-                return new Weight[] { Weight.w10, Weight.w14, Weight.w17 };
+                return new Weight[] { Weight.Plate10, Weight.Glass40, Weight.Glass45 };
             }
         }
 

@@ -4,7 +4,6 @@ using Gardano.Windows;
 using Gardano.Windows.Input;
 
 
-using Zendetor.Models.TrackingDesk;
 using Zendetor.Models.Configuration;
 using Zendetor.Models.Configuration.Distributor;
 using Zendetor.Core;

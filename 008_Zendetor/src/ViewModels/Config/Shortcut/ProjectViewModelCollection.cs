@@ -1,9 +1,11 @@
+using System.Collections.ObjectModel;
+
 namespace Zendetor.ViewModels.Config.Shortcut
 {
     /// <summary>
-    /// Has no members yet; the constructor takes no arguments and does nothing.
+    /// The product lines of one group in the settings.
     /// </summary>
-    public class ProjectViewModelCollection
+    public class ProjectViewModelCollection : ObservableCollection<ProjectViewModel>
     {
         public ProjectViewModelCollection()
         {

@@ -7,7 +7,6 @@ using Zendetor.Business.Product;
 using Zendetor.Core;
 using Zendetor.Models.Client;
 using Zendetor.Resources.Designer.Project;
-using Zendetor.ViewModels.Designer.Project.Project;
 using Zendetor.Views.Help;
 using System;
 using System.Collections.Generic;
@@ -66,7 +65,7 @@ namespace Zendetor.ViewModels.Designer.Project
 
         protected override void InitializeDictionary()
         {
-            using (DataCore data = DataCore.Current)
+            using (Gardano.Core.DataCore data = Gardano.Core.DataCore.Current)
             {
                 Colors = new ColorViewModel(ColorCommand);
                 Profiles = new ProfilViewModel(JoinCommand);

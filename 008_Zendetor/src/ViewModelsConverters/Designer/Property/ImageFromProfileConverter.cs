@@ -20,13 +20,13 @@ namespace Zendetor.ViewModelsConverters.Designer.Property
             // Several profiles share one picture: both H08 variants use ProfileH08.jpg and both
             // simple H25 variants use ProfileH25.jpg. A profile with no match falls through to an
             // empty string.
-            string uri = item.Profil == ProductHelper.Group.ProfileH04per18 ? "/LanriLio.Application.Compositor;component/Statics/Products/ProfileH04.jpg" :
-                           item.Profil == ProductHelper.Group.ProfileH08per16 ? "/LanriLio.Application.Compositor;component/Statics/Products/ProfileH08.jpg" :
-                             item.Profil == ProductHelper.Group.ProfileH08per18 ? "/LanriLio.Application.Compositor;component/Statics/Products/ProfileH08.jpg" :
-                               item.Profil == ProductHelper.Group.ProfileH25per16Simple ? "/LanriLio.Application.Compositor;component/Statics/Products/ProfileH25.jpg" :
-                                 item.Profil == ProductHelper.Group.ProfileH25per18Simple ? "/LanriLio.Application.Compositor;component/Statics/Products/ProfileH25.jpg" :
-                                   item.Profil == ProductHelper.Group.ProfileH31per18Simple ? "/LanriLio.Application.Compositor;component/Statics/Products/ProfileH31.jpg" :
-                                     item.Profil == ProductHelper.Group.ProfileSimple10 ? "/LanriLio.Application.Compositor;component/Statics/Products/UpperHorizontalProfileSimple10.png" : string.Empty;
+            string uri = item.Profil == ProductHelper.Group.ProfileH04per18 ? "/Zendetor;component/Statics/Products/ProfileH04.jpg" :
+                           item.Profil == ProductHelper.Group.ProfileH08per16 ? "/Zendetor;component/Statics/Products/ProfileH08.jpg" :
+                             item.Profil == ProductHelper.Group.ProfileH08per18 ? "/Zendetor;component/Statics/Products/ProfileH08.jpg" :
+                               item.Profil == ProductHelper.Group.ProfileH25per16Simple ? "/Zendetor;component/Statics/Products/ProfileH25.jpg" :
+                                 item.Profil == ProductHelper.Group.ProfileH25per18Simple ? "/Zendetor;component/Statics/Products/ProfileH25.jpg" :
+                                   item.Profil == ProductHelper.Group.ProfileH31per18Simple ? "/Zendetor;component/Statics/Products/ProfileH31.jpg" :
+                                     item.Profil == ProductHelper.Group.ProfileSimple10 ? "/Zendetor;component/Statics/Products/UpperHorizontalProfileSimple10.png" : string.Empty;
 
             // The URI is relative pack syntax, so RelativeOrAbsolute is required; an unmatched
             // profile reaches this line with an empty path.

@@ -30,7 +30,7 @@ namespace Zendetor.ViewModelsConverters.Designer.Property
             // name is returned.
             switch (ColorHelper.RalOrWood(c16))
             {
-                case ColorHelper.Type.Ral: nameextra = ColorResource.ExtraRal; break;
+                case ColorHelper.Type.RAL: nameextra = ColorResource.ExtraRal; break;
                 case ColorHelper.Type.Wood: nameextra = ColorResource.ExtraWood; break;
             }
 

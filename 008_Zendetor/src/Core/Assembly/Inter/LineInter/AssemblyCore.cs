@@ -10,14 +10,7 @@ using Zendetor.Business.Product;
 using Gardano.ViewModels;
 using Gardano.ViewModels.Designer.Assembly;
 using Gardano.ViewModels.Designer.Assembly.Assembly;
-using Zendetor.ViewModels.Designer.Product.Solid;
-using Gardano.ViewModels.Designer.Library;
-using Gardano.Visual;
-using Gardano.ViewModels.Designer.Entities;
 using Zendetor.ViewModels.Designer.Project;
-using Zendetor.ViewModels.Designer.Product.Component;
-using Gardano.ViewModels.Collections;
-using Microsoft.Practices.Prism.Commands;
 using Gardano.Windows.Input;
 
 

@@ -29,7 +29,7 @@ namespace Zendetor.Core.Description.Board18.LineFiesta16
             get
             {
                 // Only the 16 thickness is allowed, so only the two 16 profiles are listed.
-                return new Weight[] { Weight.w16 };
+                return new Weight[] { Weight.Plate16 };
             }
         }
 

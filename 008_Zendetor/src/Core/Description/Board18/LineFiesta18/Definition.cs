@@ -29,7 +29,7 @@ namespace Zendetor.Core.Description.Board18.LineFiesta18
             get
             {
                 // The 18 thickness has three profiles available, one more than the 16 lines.
-                return new Weight[] { Weight.w18 };
+                return new Weight[] { Weight.Plate18 };
             }
         }
 

@@ -29,7 +29,7 @@ namespace Zendetor.Core.Description.Board18.LineFocus16
             get
             {
                 // Only the 16 thickness is allowed, with two matching profiles.
-                return new Weight[] { Weight.w16 };
+                return new Weight[] { Weight.Plate16 };
             }
         }
 

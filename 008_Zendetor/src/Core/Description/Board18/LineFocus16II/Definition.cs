@@ -29,7 +29,7 @@ namespace Zendetor.Core.Description.Board18.LineFocus16II
             get
             {
                 // Only the 16 thickness is allowed, matching the 16 profiles below.
-                return new Weight[] { Weight.w16 };
+                return new Weight[] { Weight.Plate16 };
             }
         }
 

@@ -29,7 +29,7 @@ namespace Zendetor.Core.Description.Board18.LineFocus18
             get
             {
                 // Only the 18 thickness, paired with the 18 profiles.
-                return new Weight[] { Weight.w18 };
+                return new Weight[] { Weight.Plate18 };
             }
         }
 

@@ -29,7 +29,7 @@ namespace Zendetor.Core.Description.Board18.LineFocus18II
             get
             {
                 // Only the 18 thickness, with its three matching profiles.
-                return new Weight[] { Weight.w18 };
+                return new Weight[] { Weight.Plate18 };
             }
         }
 

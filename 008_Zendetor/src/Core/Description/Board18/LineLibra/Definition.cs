@@ -33,7 +33,7 @@ namespace Zendetor.Core.Description.Board18.LineLibra
                 FormThickness result = new FormThickness();
 
                 // Adds a clipping of 1 on the left side only, where the base class uses none.
-                result.Add(Form.Squar30, new Thickness(1, 0, 0, 0));
+                result.Add(Form.Plate, new Thickness(1, 0, 0, 0));
 
                 return result;
             }
@@ -43,7 +43,7 @@ namespace Zendetor.Core.Description.Board18.LineLibra
         {
             get
             {
-                return new Weight[] { Weight.w18 };
+                return new Weight[] { Weight.Plate18 };
             }
         }
 

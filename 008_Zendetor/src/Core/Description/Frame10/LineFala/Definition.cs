@@ -31,9 +31,9 @@ namespace Zendetor.Core.Description.Frame10.LineFala
                 FormThickness result = new FormThickness();
 
                 // Same as the base, plus 1 on the left side.
-                result.Add(Form.Squar30, new Thickness(1, 2, 0, 2));
-                result.Add(Form.Round14, new Thickness(1, 0, 0, 0));
-                result.Add(Form.Round17, new Thickness(1, 0, 0, 0));
+                result.Add(Form.Plate, new Thickness(1, 2, 0, 2));
+                result.Add(Form.Glass, new Thickness(1, 0, 0, 0));
+                result.Add(Form.Glass45, new Thickness(1, 0, 0, 0));
 
                 return result;
             }

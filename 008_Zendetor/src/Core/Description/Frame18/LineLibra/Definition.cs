@@ -98,9 +98,9 @@ namespace Zendetor.Core.Description.Frame18.LineLibra
 
                 // Matches the Frame10 Fala clipping: 1 on the left for all forms, plus 2 at top
                 // and bottom for the square form.
-                result.Add(Form.Squar30, new Thickness(1, 2, 0, 2));
-                result.Add(Form.Round14, new Thickness(1, 0, 0, 0));
-                result.Add(Form.Round17, new Thickness(1, 0, 0, 0));
+                result.Add(Form.Plate, new Thickness(1, 2, 0, 2));
+                result.Add(Form.Glass, new Thickness(1, 0, 0, 0));
+                result.Add(Form.Glass45, new Thickness(1, 0, 0, 0));
 
                 return result;
             }
@@ -121,9 +121,9 @@ namespace Zendetor.Core.Description.Frame18.LineLibra
                 FormWeight result = new FormWeight();
 
                 // Keys must match TextureAvailable; only the round forms get a scale.
-                result.Add(Form.Squar30, 0);
-                result.Add(Form.Round14, 2);
-                result.Add(Form.Round17, 2);
+                result.Add(Form.Plate, 0);
+                result.Add(Form.Glass, 2);
+                result.Add(Form.Glass45, 2);
 
                 return result;
             }
@@ -141,7 +141,7 @@ namespace Zendetor.Core.Description.Frame18.LineLibra
         {
             get
             {
-                return new Form[] { Form.Squar30, Form.Round14, Form.Round17 };
+                return new Form[] { Form.Plate, Form.Glass, Form.Glass45 };
             }
         }
 
@@ -151,7 +151,7 @@ namespace Zendetor.Core.Description.Frame18.LineLibra
             {
                 // Uses w18 in place of the w10 used by Frame10, together with the round-form
                 // thicknesses.
-                return new Weight[] { Weight.w18, Weight.w14, Weight.w17 };
+                return new Weight[] { Weight.Plate18, Weight.Glass40, Weight.Glass45 };
             }
         }
 

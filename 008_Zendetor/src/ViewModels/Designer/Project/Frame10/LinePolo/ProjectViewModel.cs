@@ -1,0 +1,54 @@
+using System.Xml.Serialization;
+using Zendetor.ComponentModel;
+using Zendetor.Core;
+using Zendetor.Core.Project;
+using Zendetor.Resources.Designer.Project;
+
+namespace Zendetor.ViewModels.Designer.Project.Frame10.LinePolo
+{
+    /// <summary>
+    /// The designer of the line Frame10 / LinePolo: sliding doors.
+    /// </summary>
+    [DisplayName("LinePolo", typeof(LineResource))]
+    public class ProjectViewModel : Zendetor.ViewModels.Designer.Project.ProjectViewModel
+    {
+        /// <summary>
+        /// A new project of the line.
+        /// </summary>
+        public ProjectViewModel()
+            : this(new ProjectModel())
+        {
+        }
+
+        /// <summary>
+        /// An opened project of the line.
+        /// </summary>
+        public ProjectViewModel(ProjectModel project)
+            : base(project)
+        {
+        }
+
+        protected override void InitializeService(Gardano.Models.Project.ProjectModel project)
+        {
+            _service = new SlidingCore((ProjectModel)project, new Zendetor.Core.Description.Frame10.LinePolo.Definition());
+        }
+
+        protected override void InitializeSummary()
+        {
+            var blisters = ((SlidingCore)_service).DictionaryBlisters();
+            InitializeSummary(new ProductCore(this, blisters), new Zendetor.Core.Assembly.Frame10.LinePolo.AssemblyCore(this));
+        }
+    }
+
+    /// <summary>
+    /// A project of the line Frame10 / LinePolo.
+    /// </summary>
+    [XmlType("Frame10.LinePolo")]
+    public class ProjectModel : Zendetor.Models.Project.ProjectModel
+    {
+        public ProjectModel()
+        {
+            Properties = SlidingProperties();
+        }
+    }
+}
