@@ -50,9 +50,17 @@ namespace Gardano.Helper
             List<Type> subTypes = new List<Type>();
             foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
-                // GetTypes throws ReflectionTypeLoadException if any type in an assembly cannot
-                // load.
-                Type[] types = assembly.GetTypes();
+                // Types that cannot load (a dependency of their assembly is missing, as WPF is
+                // under Mono) are skipped; the others of that assembly still count.
+                Type[] types;
+                try
+                {
+                    types = assembly.GetTypes();
+                }
+                catch (ReflectionTypeLoadException exception)
+                {
+                    types = exception.Types.Where(test => test != null).ToArray();
+                }
                 IEnumerable<Type> coverage = types.Where(test => test.IsSubclassOf(type));
 
                 subTypes.AddRange(coverage.ToList());
