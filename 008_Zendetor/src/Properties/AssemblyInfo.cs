@@ -1,11 +1,9 @@
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using System.Windows;
 
 [assembly: AssemblyTitle("Zendetor")]
 [assembly: AssemblyProduct("Zendetor")]
 [assembly: AssemblyCompany("Zendetor")]
 [assembly: AssemblyVersion("1.0.0.0")]
 [assembly: AssemblyFileVersion("1.0.0.0")]
-[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
 [assembly: InternalsVisibleTo("Zendetor.Tests")]

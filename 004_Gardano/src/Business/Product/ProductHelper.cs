@@ -255,7 +255,7 @@ namespace Gardano.Business.Product
 
     public static class TextureHelper
     {
-        private const string PATH = @"Content\Texture";
+        private static readonly string PATH = System.IO.Path.Combine("Content", "Texture");
 
         /// <summary>
         /// The folder is named after the identifier's text form inside Content\Texture beside the

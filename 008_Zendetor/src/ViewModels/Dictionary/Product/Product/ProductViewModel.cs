@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using Framework.Core;
 using Framework.Models;
@@ -129,12 +131,16 @@ namespace Zendetor.ViewModels.Dictionary.Product.Product
         #endregion
 
         #region IDataErrorInfo Members
+        /// <summary>
+        /// The row's own checks (its class attributes); the properties' are given by column.
+        /// </summary>
         public String Error
         {
             get
             {
-                ErrorModel error = ValidateCore.Validate(this).FirstOrDefault();
-                return error == null ? String.Empty : error.Message;
+                var results = new List<ValidationResult>();
+                Validator.TryValidateValue(this, new ValidationContext(this, null, null), results, GetType().GetCustomAttributes(true).OfType<ValidationAttribute>());
+                return results.Select(action => action.ErrorMessage).FirstOrDefault() ?? String.Empty;
             }
         }
 
