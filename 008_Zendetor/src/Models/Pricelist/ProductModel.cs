@@ -9,7 +9,7 @@ namespace Zendetor.Models.Pricelist
     /// One entry of a price list: the product code, the suggested retail price and the version of
     /// the price list it comes from. Sent by the remote service and kept in a file until imported.
     /// </summary>
-    [XmlRoot(@"Product")]
+    [XmlType(@"Product")]
     [DataContract(Name = @"Product", Namespace = @"http://zendetor/")]
     public class ProductModel
     {
