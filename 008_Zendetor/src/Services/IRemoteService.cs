@@ -7,9 +7,10 @@ namespace Zendetor.Services
     using Zendetor.Models.Rss;
 
     /// <summary>
-    /// The maker's service: price-list updates, licence registration and news.
+    /// The maker's service: price-list updates, licence registration and news. Its configuration
+    /// name carries the assembly, so that App.config names it as a type on every runtime.
     /// </summary>
-    [ServiceContract(Namespace = @"http://zendetor/")]
+    [ServiceContract(Namespace = @"http://zendetor/", ConfigurationName = @"Zendetor.Services.IRemoteService, Zendetor")]
     public interface IRemoteService
     {
         /// <summary>

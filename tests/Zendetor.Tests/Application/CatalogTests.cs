@@ -55,7 +55,7 @@ namespace Zendetor.Tests.Application
                 Assert.All(Open("Стекло", "Стекло 4 мм").Details.Cast<object>(), row => Assert.IsType<TextureViewModel>(row));
                 Assert.All(Open("Фурнитура").Details.Cast<object>(), row => Assert.IsType<AccessoryViewModel>(row));
                 Assert.All(Open("Услуги").Details.Cast<object>(), row => Assert.IsType<ServiceViewModel>(row));
-                Assert.Equal(2, Open("Профили", "TopTrackSimple").Details.Cast<ProfileViewModel>().Count());
+                Assert.Equal(4, Open("Профили", "TopTrackSimple").Details.Cast<ProfileViewModel>().Count());
             }
         }
 

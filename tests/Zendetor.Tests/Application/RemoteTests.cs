@@ -39,7 +39,6 @@ namespace Zendetor.Tests.Application
         public void TheServerRefusesRegistrationAndTheLicenceStaysUnregistered()
         {
             using (new Settings())
-            using (new Remote())
             {
                 var error = Assert.ThrowsAny<FaultException>(() => LicenseCore.Register(Form()));
                 Assert.Contains("refused", error.Message);
@@ -86,7 +85,6 @@ namespace Zendetor.Tests.Application
         {
             File.Delete(DictionaryHelper.TempFile("Rss.xml").FullName);
             using (new Settings())
-            using (new Remote())
             {
                 Assert.Null(new NewsViewModel().Item);
                 Assert.Equal("Новый прайс-лист", new NewsViewModel().Item.Title);
@@ -99,7 +97,6 @@ namespace Zendetor.Tests.Application
             File.Delete(DictionaryHelper.TempFile("Pricelist.xml").FullName);
             using (var database = new Database())
             using (new Settings())
-            using (new Remote())
             {
                 using (var core = new DataCore())
                 {

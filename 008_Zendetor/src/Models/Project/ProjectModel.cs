@@ -35,13 +35,14 @@ namespace Zendetor.Models.Project
         }
 
         /// <summary>
-        /// The options of a new project of doors on a pathway track, with the line's own options.
+        /// The options of a new project of a door on a pathway track (a 900 × 2400 door on a track
+        /// twice as wide, silver), with the line's own options.
         /// </summary>
         protected static Object[] PathwayProperties(params Object[] line)
         {
             Object[] common =
             {
-                new PathwayModel { WidthTrack = 3600, Width = 1600, Height = 2400, Count = 2 },
+                new PathwayModel { WidthTrack = 1800, Width = 900, Height = 2400, Count = 1 },
                 new ColorModel { Color = ColorHelper.Silver }
             };
             Object[] result = new Object[common.Length + line.Length];

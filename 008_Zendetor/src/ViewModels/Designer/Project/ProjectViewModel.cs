@@ -103,10 +103,10 @@ namespace Zendetor.ViewModels.Designer.Project
         {
             IEnumerable<ValidationResult> warrnnings = base.WarrningsProjectRaise();
 
-            // RAL and wood colours need a written note, so they add a warning pointed at the
-            // Additional field.
+            // RAL and wood colours need a written note, so without one they add a warning pointed
+            // at the Additional field.
             byte type = ColorHelper.ParseExtra((short)(object)Properties["Color"]);
-            if (type == ColorHelper.RAL || type == ColorHelper.Wood)
+            if ((type == ColorHelper.RAL || type == ColorHelper.Wood) && string.IsNullOrEmpty(Additional))
             {
                 var warnning = new ValidationResult(ErrorResource.ErrorAdditional, new[] { "Additional" });
                 warrnnings = warrnnings.Concat(new[] { warnning });

@@ -3,8 +3,8 @@ using Gardano;
 namespace Zendetor.Core.Description.Galaxy.LineGalaxy
 {
     /// <summary>
-    /// The Galaxy line: frame doors of the Frame18 kind (profiles, fillings, colours) that run on one
-    /// top track, so that from one door up they slide clear of each other.
+    /// The Galaxy line: one frame door of the Frame18 kind (profiles, fillings, colours) that runs
+    /// on a top track twice its width, so that it slides clear of the opening.
     /// </summary>
     public class Definition : Zendetor.Core.Description.Frame18.LineLibra.Definition
     {
@@ -14,7 +14,7 @@ namespace Zendetor.Core.Description.Galaxy.LineGalaxy
         {
             get
             {
-                IntegerBetween result = new IntegerBetween(1, 4);
+                IntegerBetween result = new IntegerBetween(1, 1);
 
                 return result;
             }
