@@ -5,6 +5,7 @@ using Gardano.Business.Product;
 using Zendetor.Models.Dictionary.Blister;
 using System;
 using System.Linq;
+using Fitting = Zendetor.Business.Product.ProductHelper.Accessory;
 
 namespace Zendetor.Core
 {
@@ -16,9 +17,36 @@ namespace Zendetor.Core
     {
         /// <summary>
         /// This is the shared catalogue of all known blisters, and each instance keeps its own
-        /// subset in _blisters.
+        /// subset in _blisters. A blister holds the carriages and fittings of one door.
         /// </summary>
-        private static BlisterModelCollection Blisters = new BlisterModelCollection();
+        private static BlisterModelCollection Blisters = new BlisterModelCollection
+        {
+            Blister(Fitting.BlisterBoard18,
+                Part(Fitting.GuidingCarriageSimple18BoardLeft, 1), Part(Fitting.GuidingCarriageSimple18BoardRight, 1),
+                Part(Fitting.BottomCarriageSimple18Board, 2)),
+            Blister(Fitting.BlisterFala,
+                Part(Fitting.GuidingCarriageSimple10UnsymetricLeft, 1), Part(Fitting.GuidingCarriageSimple10UnsymetricRight, 1),
+                Part(Fitting.BottomCarriageSimple10, 2), Part(Fitting.Tapping63per32, 4)),
+            Blister(Fitting.BlisterPolo,
+                Part(Fitting.GuidingCarriageSimple10SymetricLeft, 1), Part(Fitting.GuidingCarriageSimple10SymetricRight, 1),
+                Part(Fitting.BottomCarriageSimple10, 2), Part(Fitting.Tapping63per32, 4)),
+            Blister(Fitting.BlisterFrame18,
+                Part(Fitting.GuidingCarriageSimple18FrameLeft, 1), Part(Fitting.GuidingCarriageSimple18FrameRight, 1),
+                Part(Fitting.BottomCarriageSimple10, 2), Part(Fitting.Tapping63per32, 4))
+        };
+
+        private static Gardano.Models.Designer.Product.ProductModel Part(Guid product, decimal count)
+        {
+            return new Gardano.Models.Designer.Product.ProductModel { Product = product, Count = count };
+        }
+
+        private static BlisterModel Blister(Guid product, params Gardano.Models.Designer.Product.ProductModel[] parts)
+        {
+            var products = new ProductModelCollection();
+            foreach (var part in parts)
+                products.Add(part);
+            return new BlisterModel { Product = Part(product, 1), Products = products };
+        }
 
         private BlisterModelCollection _blisters = new BlisterModelCollection();
 

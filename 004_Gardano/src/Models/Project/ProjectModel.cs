@@ -10,6 +10,8 @@ namespace Gardano.Models.Project
     /// not.
     /// </summary>
     [XmlRoot("Project", Namespace = "http://visual/")]
+    [XmlInclude(typeof(ColorModel)), XmlInclude(typeof(FoldingModel)), XmlInclude(typeof(PathwayModel))]
+    [XmlInclude(typeof(PullapartModel)), XmlInclude(typeof(SlidingModel)), XmlInclude(typeof(TrackBottomModel))]
     public class ProjectModel
     {
         /// <summary>
@@ -34,10 +36,10 @@ namespace Gardano.Models.Project
         public virtual Decimal? Price { get; set; }
 
         /// <summary>
-        /// Holds one of the nested property models, such as PathwayModel, read by type; it is not
-        /// saved.
+        /// Holds one of the nested property models, such as PathwayModel, read by type; each is
+        /// saved under its own type name.
         /// </summary>
-        [XmlIgnore]
+        [XmlArray("Properties", Namespace = "")]
         public virtual Object[] Properties { get; set; }
 
         [XmlElement("ArrayOfDoor")]

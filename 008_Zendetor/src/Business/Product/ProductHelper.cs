@@ -59,6 +59,10 @@ namespace Zendetor.Business.Product
             internal static Guid Positioner { get { return new Guid("00000001-0003-0000-A23D-E512844C7F8A"); } }
             internal static Guid Stoper { get { return new Guid("00000001-0005-0000-8CF7-307B471EE08C"); } }
             internal static Guid PathwaySet { get { return new Guid("00000001-0012-0000-804F-EA8B1AC1F214"); } }
+            internal static Guid BlisterBoard18 { get { return new Guid("00000001-0012-0000-5a1e-0b18e3c2d401"); } }
+            internal static Guid BlisterFala { get { return new Guid("00000001-0012-0000-5a1e-0f10e3c2d402"); } }
+            internal static Guid BlisterPolo { get { return new Guid("00000001-0012-0000-5a1e-0b10e3c2d403"); } }
+            internal static Guid BlisterFrame18 { get { return new Guid("00000001-0012-0000-5a1e-0f18e3c2d404"); } }
         }
         /// <summary>
         /// Profile group identifiers carry 00000003 as the first field and differ only in the third

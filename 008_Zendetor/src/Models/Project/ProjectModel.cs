@@ -4,6 +4,7 @@ namespace Zendetor.Models.Project
     using System.Xml.Serialization;
     using Gardano.Business.Color;
     using Zendetor.Models.Client;
+    using Zendetor.Models.Designer.Property;
     using static Gardano.Models.Project.ProjectModel;
 
     /// <summary>
@@ -11,7 +12,8 @@ namespace Zendetor.Models.Project
     /// (required for RAL and wood colours).
     /// </summary>
     [XmlRoot("Project", Namespace = "http://visual/")]
-    [XmlType("ZendetorProject")]
+    [XmlType("ZendetorProject", Namespace = "http://visual/")]
+    [XmlInclude(typeof(TopMiniModel)), XmlInclude(typeof(TrackGalaxyModel)), XmlInclude(typeof(TrackInterModel)), XmlInclude(typeof(MaskingGalaxyModel))]
     public class ProjectModel : Gardano.Models.Project.ProjectModel
     {
         public ProjectModel()

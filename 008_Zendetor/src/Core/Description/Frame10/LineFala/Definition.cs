@@ -1,3 +1,4 @@
+using System;
 using Gardano;
 using Zendetor.Business.Product;
 using Gardano.Models;
@@ -14,6 +15,15 @@ namespace Zendetor.Core.Description.Frame10.LineFala
         #region Routines
 
         #region public
+
+        public override Guid[] Blisters
+        {
+            get
+            {
+                // One blister holds the carriages and fittings of one door.
+                return new Guid[] { ProductHelper.Accessory.BlisterFala };
+            }
+        }
 
         public override int DoorOverlap
         {

@@ -1,3 +1,6 @@
+using System;
+using Zendetor.Business.Product;
+
 namespace Zendetor.Core.Description.Frame10.LinePolo
 {
     /// <summary>
@@ -8,6 +11,15 @@ namespace Zendetor.Core.Description.Frame10.LinePolo
         #region Routines
 
         #region public
+
+        public override Guid[] Blisters
+        {
+            get
+            {
+                // One blister holds the carriages and fittings of one door.
+                return new Guid[] { ProductHelper.Accessory.BlisterPolo };
+            }
+        }
 
         public override int DoorOverlap
         {

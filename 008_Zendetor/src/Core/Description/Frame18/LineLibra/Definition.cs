@@ -20,6 +20,15 @@ namespace Zendetor.Core.Description.Frame18.LineLibra
 
         #region public
 
+        public override Guid[] Blisters
+        {
+            get
+            {
+                // One blister holds the carriages and fittings of one door.
+                return new Guid[] { ProductHelper.Accessory.BlisterFrame18 };
+            }
+        }
+
         public override byte[] ColorsAvailable
         {
             get

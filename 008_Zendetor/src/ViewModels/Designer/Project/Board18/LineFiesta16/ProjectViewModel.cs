@@ -43,7 +43,7 @@ namespace Zendetor.ViewModels.Designer.Project.Board18.LineFiesta16
     /// <summary>
     /// A project of the line Board18 / LineFiesta16.
     /// </summary>
-    [XmlType("Board18.LineFiesta16")]
+    [XmlType("Board18.LineFiesta16", Namespace = "http://visual/")]
     public class ProjectModel : Zendetor.Models.Project.ProjectModel
     {
         public ProjectModel()

@@ -43,7 +43,7 @@ namespace Zendetor.ViewModels.Designer.Project.Board18.LineFiesta18
     /// <summary>
     /// A project of the line Board18 / LineFiesta18.
     /// </summary>
-    [XmlType("Board18.LineFiesta18")]
+    [XmlType("Board18.LineFiesta18", Namespace = "http://visual/")]
     public class ProjectModel : Zendetor.Models.Project.ProjectModel
     {
         public ProjectModel()

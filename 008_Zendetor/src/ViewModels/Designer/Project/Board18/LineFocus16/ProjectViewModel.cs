@@ -43,7 +43,7 @@ namespace Zendetor.ViewModels.Designer.Project.Board18.LineFocus16
     /// <summary>
     /// A project of the line Board18 / LineFocus16.
     /// </summary>
-    [XmlType("Board18.LineFocus16")]
+    [XmlType("Board18.LineFocus16", Namespace = "http://visual/")]
     public class ProjectModel : Zendetor.Models.Project.ProjectModel
     {
         public ProjectModel()

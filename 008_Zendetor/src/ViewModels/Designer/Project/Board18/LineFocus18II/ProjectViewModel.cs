@@ -43,7 +43,7 @@ namespace Zendetor.ViewModels.Designer.Project.Board18.LineFocus18II
     /// <summary>
     /// A project of the line Board18 / LineFocus18II.
     /// </summary>
-    [XmlType("Board18.LineFocus18II")]
+    [XmlType("Board18.LineFocus18II", Namespace = "http://visual/")]
     public class ProjectModel : Zendetor.Models.Project.ProjectModel
     {
         public ProjectModel()

@@ -43,7 +43,7 @@ namespace Zendetor.ViewModels.Designer.Project.Board18.LineLibra
     /// <summary>
     /// A project of the line Board18 / LineLibra.
     /// </summary>
-    [XmlType("Board18.LineLibra")]
+    [XmlType("Board18.LineLibra", Namespace = "http://visual/")]
     public class ProjectModel : Zendetor.Models.Project.ProjectModel
     {
         public ProjectModel()

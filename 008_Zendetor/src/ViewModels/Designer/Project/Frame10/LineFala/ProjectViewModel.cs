@@ -43,7 +43,7 @@ namespace Zendetor.ViewModels.Designer.Project.Frame10.LineFala
     /// <summary>
     /// A project of the line Frame10 / LineFala.
     /// </summary>
-    [XmlType("Frame10.LineFala")]
+    [XmlType("Frame10.LineFala", Namespace = "http://visual/")]
     public class ProjectModel : Zendetor.Models.Project.ProjectModel
     {
         public ProjectModel()

@@ -43,7 +43,7 @@ namespace Zendetor.ViewModels.Designer.Project.Frame10.LinePolo
     /// <summary>
     /// A project of the line Frame10 / LinePolo.
     /// </summary>
-    [XmlType("Frame10.LinePolo")]
+    [XmlType("Frame10.LinePolo", Namespace = "http://visual/")]
     public class ProjectModel : Zendetor.Models.Project.ProjectModel
     {
         public ProjectModel()

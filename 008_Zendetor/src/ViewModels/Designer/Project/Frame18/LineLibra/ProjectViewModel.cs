@@ -43,7 +43,7 @@ namespace Zendetor.ViewModels.Designer.Project.Frame18.LineLibra
     /// <summary>
     /// A project of the line Frame18 / LineLibra.
     /// </summary>
-    [XmlType("Frame18.LineLibra")]
+    [XmlType("Frame18.LineLibra", Namespace = "http://visual/")]
     public class ProjectModel : Zendetor.Models.Project.ProjectModel
     {
         public ProjectModel()

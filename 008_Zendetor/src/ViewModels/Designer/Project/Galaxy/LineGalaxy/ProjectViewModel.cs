@@ -45,7 +45,7 @@ namespace Zendetor.ViewModels.Designer.Project.Galaxy.LineGalaxy
     /// <summary>
     /// A project of the line Galaxy / LineGalaxy.
     /// </summary>
-    [XmlType("Galaxy.LineGalaxy")]
+    [XmlType("Galaxy.LineGalaxy", Namespace = "http://visual/")]
     public class ProjectModel : Zendetor.Models.Project.ProjectModel
     {
         public ProjectModel()

@@ -45,7 +45,7 @@ namespace Zendetor.ViewModels.Designer.Project.Inter.LineInter
     /// <summary>
     /// A project of the line Inter / LineInter.
     /// </summary>
-    [XmlType("Inter.LineInter")]
+    [XmlType("Inter.LineInter", Namespace = "http://visual/")]
     public class ProjectModel : Zendetor.Models.Project.ProjectModel
     {
         public ProjectModel()
