@@ -1,25 +1,10 @@
-using Gardano;
-
 namespace Zendetor.Core.Description.Inter.LineInter
 {
     /// <summary>
-    /// The Inter line: one frame door of the Frame18 kind (profiles, fillings, colours) that runs
-    /// on a top track twice its width, so that it slides clear of the opening.
+    /// The Inter line: like the Galaxy line, one frame door that runs on a top track twice its
+    /// width; only its track and fittings differ (its assembly core).
     /// </summary>
-    public class Definition : Zendetor.Core.Description.Frame18.LineLibra.Definition
+    public class Definition : Zendetor.Core.Description.Galaxy.LineGalaxy.Definition
     {
-        #region Routines
-        #region public
-        public override IntegerBetween DoorCountCurrent
-        {
-            get
-            {
-                IntegerBetween result = new IntegerBetween(1, 1);
-
-                return result;
-            }
-        }
-        #endregion
-        #endregion
     }
 }
