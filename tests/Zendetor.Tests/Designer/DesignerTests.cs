@@ -62,6 +62,21 @@ namespace Zendetor.Tests.Designer
         }
 
         [Fact]
+        public void APathwayTrackIsKeptTwiceAsWideAsItsDoor()
+        {
+            using (new Database())
+            {
+                var galaxy = new Galaxy();
+                galaxy.Properties["Width"] = 1000L;
+                Assert.Equal(2000L, galaxy.Properties["WidthTrack"]);
+                Assert.Empty(Warnings(galaxy));
+
+                galaxy.Properties["WidthTrack"] = 2500L;
+                Assert.Contains(Warnings(galaxy), warning => warning.Contains("направляющую"));
+            }
+        }
+
+        [Fact]
         public void DraggingTheHandlesResizesTheWall()
         {
             using (new Database())
