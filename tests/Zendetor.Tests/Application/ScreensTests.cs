@@ -118,6 +118,10 @@ namespace Zendetor.Tests.Application
                 Assert.False(menu.ShowCommand.CanExecute(menu.Home));
                 Assert.True(menu.ShowCommand.CanExecute(menu.License));
                 Assert.Null(MenuViewModel.Create(typeof(Fala)));
+
+                // A number only typed into the licence screen (never registered) opens nothing.
+                menu.License.License = new Zendetor.License.LicenseNumber("AAAAA-AAAAA-AAAAA-AAAAA-AAAAA-AAAAA");
+                Assert.False(menu.ShowCommand.CanExecute(menu.Home));
             }
         }
     }

@@ -75,11 +75,12 @@ namespace Zendetor.ViewModels.Menu
         }
 
         /// <summary>
-        /// The trial is over and no licence is registered.
+        /// The trial is over and no licence is registered. The stored licence decides, not the
+        /// number typed into the licence screen.
         /// </summary>
         public bool IsExpired
         {
-            get { return LicenseViewModel.IsExpired(License); }
+            get { return LicenseViewModel.IsExpired(new LicenseViewModel()); }
         }
         #endregion
 

@@ -1,4 +1,5 @@
 using System.Windows;
+using Zendetor.ViewModels.Menu;
 
 namespace Zendetor.Views.Main
 {
@@ -10,6 +11,8 @@ namespace Zendetor.Views.Main
         public MainView()
         {
             InitializeComponent();
+            // Set after the menu's entries are added: Menu passes a DataContext change on to them.
+            DataContext = new MenuViewModel();
         }
     }
 }
