@@ -308,9 +308,9 @@ namespace Gardano
 
                 var root = straightX.RootOfEquation(section.ToStraight());
 
-                // Crossings that land exactly on an edge endpoint are skipped, so the vertex
-                // shared by two edges is not counted twice.
-                if (root.HasValue && (!root.Value.Equals(section.PointA) && !root.Value.Equals(section.PointB)))
+                // Half-open: a crossing counts only left of the edge's right end, so a vertex on
+                // the line is counted at exactly one of the two edges that share it.
+                if (root.HasValue && (root.Value.X < section.PointA.X || root.Value.X < section.PointB.X))
                 {
                     if (root.Value.Y < point.Y && Comparable.Between(true, root.Value.X, section.PointA.X, section.PointB.X) && Comparable.Between(true, root.Value.Y, section.PointA.Y, section.PointB.Y))
                     {

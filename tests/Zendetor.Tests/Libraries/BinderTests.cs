@@ -33,6 +33,29 @@ namespace Zendetor.Tests.Libraries
             public DateTime? Activation { get; set; }
         }
 
+        public class Order
+        {
+            public string Code { get; set; }
+
+            public decimal Total { get; set; }
+
+            public class Line
+            {
+                public string Code { get; set; }
+
+                public string Note { get; set; }
+            }
+        }
+
+        [Fact]
+        public void CastCopiesTheSharedPropertiesIntoTheNestedType()
+        {
+            var line = (Order.Line)Gardano.ComponentModel.Converter.Extended.Cast(new Order { Code = "A-1", Total = 5m }, typeof(Order.Line));
+
+            Assert.Equal("A-1", line.Code);
+            Assert.Null(line.Note);
+        }
+
         [Fact]
         public void CsvLinesBecomeModelsAndABadLineNamesItself()
         {

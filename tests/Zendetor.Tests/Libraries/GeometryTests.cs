@@ -35,6 +35,20 @@ namespace Zendetor.Tests.Libraries
         }
 
         [Fact]
+        public void AVertexOnTheTestLineIsCountedOnce()
+        {
+            var triangle = new Points(new[] { new Point(0, 0), new Point(1000, 0), new Point(500, 1000) });
+            Assert.False(triangle.IsPointIn(new Point(500, 1500)));
+            Assert.True(triangle.IsPointIn(new Point(500, 500)));
+            Assert.Equal(Gardano.Models.Dock.Bottom, new Points(Panel).PointDock(new Point(500, 1990)));
+
+            // A cut outline: a vertex in the middle of the bottom edge.
+            var cut = new Points(new[] { new Point(0, 0), new Point(500, 0), new Point(1000, 0), new Point(1000, 2000), new Point(0, 2000) });
+            Assert.True(cut.IsPointIn(new Point(500, 1000)));
+            Assert.False(cut.IsPointIn(new Point(500, 2500)));
+        }
+
+        [Fact]
         public void SectionLengthIsTheDistanceOfItsEnds()
         {
             Assert.Equal(5m, new Section(new Point(0, 0), new Point(3, 4)).Length());

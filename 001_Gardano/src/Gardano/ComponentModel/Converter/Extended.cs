@@ -30,15 +30,17 @@ namespace Gardano.ComponentModel.Converter
 
 			// kopiowanie obiektów
 			var i = Activator.CreateInstance(type);
-			// Properties are looked up on the source type and written to the new object, so the
-			// target must expose matching property names.
+			// Each value is read through the source type's property and written through the
+			// target type's property of the same name; one the target lacks is skipped.
+			var descriptor2 = TypeDescriptorHelper.Get(type).GetProperties();
 			foreach (PropertyDescriptor descriptor in descriptor1.GetProperties())
 			{
 				// pomijanie właściwości tylko do odczytu
-				if (descriptor.IsReadOnly)
+				var target = descriptor2.Find(descriptor.Name, false);
+				if (target == null || target.IsReadOnly)
 					continue;
 
-				descriptor.SetValue(i, descriptor.GetValue(instance));
+				target.SetValue(i, descriptor.GetValue(instance));
 			}
 			return i;
 		}
