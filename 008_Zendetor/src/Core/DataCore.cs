@@ -77,6 +77,15 @@ namespace Zendetor.Core
                 MemoryCache.Default.Set(KEY, cache, policy);
                 return cache;
             }
+
+            /// <summary>
+            /// Drops the dictionary read so far, and with it any change not saved to the database;
+            /// the next lookup reads the database again.
+            /// </summary>
+            internal static void Remove()
+            {
+                MemoryCache.Default.Remove(KEY);
+            }
         }
 
         /// <summary>

@@ -200,6 +200,17 @@ namespace Zendetor.Core
             {
                 return (this.Description as Definition).Blisters;
             }
+            /// <summary>
+            /// Each door takes the frame that its line names: the handle on both sides, and the
+            /// horizontal profiles where no "Top" or "Bottom" property gives them.
+            /// </summary>
+            public override void FramePreRaise(Gardano.Models.Project.DoorModel door)
+            {
+                base.FramePreRaise(door);
+                door.Left = door.Right = _description.FrameSide;
+                door.Top = door.Top ?? _description.FrameTop;
+                door.Bottom = door.Bottom ?? _description.FrameBottom;
+            }
         }
     }
 }

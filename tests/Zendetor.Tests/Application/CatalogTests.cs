@@ -86,6 +86,20 @@ namespace Zendetor.Tests.Application
         }
 
         [Fact]
+        public void CancelShowsTheStoredPricesAgain()
+        {
+            using (new Database())
+            {
+                var catalog = Open("Стекло", "Стекло 4 мм");
+                catalog.Details.Cast<CatalogRow>().Single(row => row.Product == Clear).PriceSelling = 44m;
+
+                catalog.CancelCommand.Execute(null);
+
+                Assert.Equal(25m, catalog.Details.Cast<CatalogRow>().Single(row => row.Product == Clear).PriceSelling);
+            }
+        }
+
+        [Fact]
         public void ASellingPriceBelowPurchaseOrFromAnOlderPriceListIsReported()
         {
             using (new Database())

@@ -95,12 +95,17 @@ namespace Zendetor.Tests.Designer
             {
                 var designer = new Fiesta();
                 designer.Properties["Count"] = 3;
-                designer.Properties["Width"] = 6000L;
+                designer.Properties["Width"] = 2400L;
                 designer.Doors[0].Width = 700;
                 Assert.Equal(700L, Widths(designer)[0]);
+                Assert.Equal(string.Empty, designer["Width"]);
 
+                // No room is left for the third door: the wall is widened to give it the least
+                // width, and the width is reported.
                 designer.Doors[1].Width = 9000;
-                Assert.Equal(3000L, Widths(designer)[1]);
+                Assert.Equal(new[] { 700L, 3000L, 400L }, Widths(designer));
+                Assert.Equal(4045L, designer.Properties["Width"]);
+                Assert.NotEqual(string.Empty, designer["Width"]);
             }
         }
     

@@ -7,7 +7,9 @@ using Gardano.ViewModels.Designer.Product;
 using Zendetor.Core;
 using Zendetor.Models.Configuration.Distributor;
 using Xunit;
+using LineDesigner = Gardano.ViewModels.Designer.Project.ProjectViewModel;
 using Fiesta = Zendetor.ViewModels.Designer.Project.Board18.LineFiesta16.ProjectViewModel;
+using Polo = Zendetor.ViewModels.Designer.Project.Frame10.LinePolo.ProjectViewModel;
 using ZendetorPricing = Zendetor.ViewModels.Designer.Pricing.Pricing.ProjectViewModel;
 
 namespace Zendetor.Tests.Designer
@@ -27,12 +29,12 @@ namespace Zendetor.Tests.Designer
             return designer;
         }
 
-        private static ProductViewModelCollection Pricing(Fiesta designer)
+        private static ProductViewModelCollection Pricing(LineDesigner designer)
         {
             return designer.Pricing.Pages.OfType<ProductsViewModel>().Single().Products;
         }
 
-        private static decimal Count(Fiesta designer, string name)
+        private static decimal Count(LineDesigner designer, string name)
         {
             return Pricing(designer).Where(product => product.Name == name).Sum(product => product.Count);
         }
@@ -46,9 +48,9 @@ namespace Zendetor.Tests.Designer
 
                 Assert.Equal(3, pages.Length);
                 Assert.Equal(new object[] { 1600L, 1600L }, pages[0].Elements.Where(e => e.Name.Contains("TrackSimple")).Select(e => e.Size));
-                Assert.Equal(new[] { "813 / 1181", "813 / 1181" }, pages[1].Elements.Where(e => e.Name == "ДСП белая").Select(e => e.Size.ToString()));
-                Assert.Equal(813L, pages[1].Elements.Single(e => e.Name == "ProfileH25per16Simple").Size);
-                Assert.Equal(new[] { "813 / 2364" }, pages[2].Elements.Where(e => e.Name == "ДСП белая").Select(e => e.Size.ToString()));
+                Assert.Equal(new[] { "793 / 1181", "793 / 1181" }, pages[1].Elements.Where(e => e.Name == "ДСП белая").Select(e => e.Size.ToString()));
+                Assert.Equal(755L, pages[1].Elements.Single(e => e.Name == "ProfileH25per16Simple").Size);
+                Assert.Equal(new[] { "793 / 2364" }, pages[2].Elements.Where(e => e.Name == "ДСП белая").Select(e => e.Size.ToString()));
                 Assert.Equal(2, pages[2].Elements.Single(e => e.Name == "BottomCarriageSimple18Board").Size);
             }
         }
@@ -60,7 +62,7 @@ namespace Zendetor.Tests.Designer
             {
                 var designer = LaidOut();
                 Assert.Equal(1, Count(designer, "TopTrackSimple 3000 бронза"));
-                Assert.Equal(3.84m, Count(designer, "ДСП белая"));
+                Assert.Equal(3.75m, Count(designer, "ДСП белая"));
                 Assert.Equal(4, Count(designer, "BottomCarriageSimple18Board"));
                 Assert.Equal(new[] { 1m, 1m }, new[] { Count(designer, "Assembly"), Count(designer, "Transport") });
                 Assert.Equal(0, Count(designer, "RAL"));
@@ -69,6 +71,24 @@ namespace Zendetor.Tests.Designer
                 Assert.Equal(1, Count(designer, "TopTrackSimple 6000 бронза"));
                 designer.Properties["Color"] = (short)(1 | 8 << 8);
                 Assert.Equal(1, Count(designer, "RAL"));
+            }
+        }
+
+        [Fact]
+        public void EachDoorHasTheFrameOfItsLineInTheCutListTheBillAndThePrice()
+        {
+            using (new Database())
+            {
+                var fiesta = LaidOut();
+                foreach (var page in fiesta.Assembly.Pages.Skip(1))
+                    Assert.Equal(new object[] { 2364L, 2364L }, page.Elements.Where(e => e.Name == "HandleFiesta16").Select(e => e.Size));
+                Assert.Equal(2, Count(fiesta, "HandleFiesta16 6000 бронза"));
+
+                var polo = new Polo();
+                Assert.Equal(new[] { "UpperHorizontalProfileSimple10 771", "LowerHorizontalProfileSimple10 771", "HandlePolo 2368", "HandlePolo 2368", "ДСП белая 787 / 2324" },
+                    polo.Assembly.Pages[1].Elements.Where(e => e.Name.Contains("Profile") || e.Name.StartsWith("Handle") || e.Name == "ДСП белая").Select(e => e.Name + " " + e.Size).OrderByDescending(e => e.Contains("Upper")).ThenByDescending(e => e.Contains("Lower")).ThenBy(e => e.Contains("ДСП")));
+                Assert.Equal(new[] { 1m, 1m, 2m }, new[] { "UpperHorizontalProfileSimple10 3000 серебро", "LowerHorizontalProfileSimple10 3000 серебро", "HandlePolo 6000 серебро" }.Select(name => Count(polo, name)));
+                Assert.Equal(81m, Pricing(polo).Where(p => p.Name.Contains("Horizontal") || p.Name.StartsWith("Handle")).Sum(p => p.Selling.Value * p.Count));
             }
         }
 
@@ -102,6 +122,12 @@ namespace Zendetor.Tests.Designer
 
                 decimal sum = Pricing(designer).Sum(product => product.Selling.Value * product.Count);
                 Assert.Equal(sum, designer.Price);
+                decimal? raised = null;
+                designer.PropertyChanged += (sender, args) => { if (args.PropertyName == "Price") raised = designer.Price; };
+                designer.Properties["Width"] = 2000L;
+                Assert.NotEqual(sum, raised);
+                sum = Pricing(designer).Sum(product => product.Selling.Value * product.Count);
+                Assert.Equal(sum, raised);
                 designer.Discount = 10;
                 Assert.Equal(sum * 0.9m, designer.Price);
 
@@ -121,7 +147,7 @@ namespace Zendetor.Tests.Designer
                 var list = LaidOut().Shopping.Pages.Single().Products;
                 var board = list.Single(product => product.Code == "Z0002");
 
-                Assert.Equal(3.84m, board.Count);
+                Assert.Equal(3.75m, board.Count);
                 Assert.Equal(8.4m, board.Purchase);
                 Assert.All(list, product => Assert.False(string.IsNullOrEmpty(product.Code)));
             }

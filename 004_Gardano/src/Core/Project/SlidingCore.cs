@@ -66,8 +66,9 @@ namespace Gardano.Core.Project
             Int64 overlapHeight = height - (Int64)Description.DoorSurplusHeight;
             // Each overlap adds width to share. Width 3000, surplus 0, 2 changes, overlap 30, no
             // fixed widths, 3 doors gives (3000+60)/3 = 1020. Integer division drops the
-            // remainder.
-            Int64 overlapWidth = ((width - (Int64)Description.DoorSurplusWidth) + (track * Description.DoorOverlap) - overlapMax) / overlapCount;
+            // remainder. Where the fixed widths leave no room, a shared door is 1 wide (not
+            // negative, which would measure as positive), so the width check widens the opening.
+            Int64 overlapWidth = System.Math.Max(1, ((width - (Int64)Description.DoorSurplusWidth) + (track * Description.DoorOverlap) - overlapMax) / overlapCount);
             DoorModelCollection proposal = new DoorModelCollection();
 
             for (int current = 0;

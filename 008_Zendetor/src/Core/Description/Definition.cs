@@ -19,6 +19,22 @@ namespace Zendetor.Core.Description
         {
             get { return new Guid[0]; }
         }
+        /// <summary>
+        /// The frame of each door: the profile of its left and right sides, and those along its
+        /// top and bottom; null where the line has none.
+        /// </summary>
+        public virtual Guid? FrameSide
+        {
+            get { return null; }
+        }
+        public virtual Guid? FrameTop
+        {
+            get { return null; }
+        }
+        public virtual Guid? FrameBottom
+        {
+            get { return null; }
+        }
         public override Gardano.SizeBetween DoorSize
         {
             get { 

@@ -313,8 +313,13 @@ namespace Zendetor.ViewModels.Dictionary
             }
         }
 
+        /// <summary>
+        /// Typed prices live in the cached dictionary's products, so the cache is dropped and the
+        /// rows are read again from the database.
+        /// </summary>
         public void CancelExecute(Object parameter)
         {
+            DataCore.Cache.Remove();
             using (new Gardano.Windows.Input.WaitCursor())
                 ProductsRaise(Group);
         }

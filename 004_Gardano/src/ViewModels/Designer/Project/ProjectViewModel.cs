@@ -610,7 +610,8 @@ namespace Gardano.ViewModels.Designer.Project
             RaisePricing(product.ToPricing);
             RaiseShopping(product.ToShopping);
             // Price and Discount only affect the total, so they are skipped. Any other change of
-            // this view model rebuilds assembly, products, pricing and shopping, in that order.
+            // this view model rebuilds assembly, products, pricing and shopping, in that order,
+            // and then raises the new total.
             this.PropertyChanged += (sender, args) => 
             {
                 if (string.Equals(args.PropertyName, "Price") || string.Equals(args.PropertyName, "Discount"))
@@ -619,6 +620,7 @@ namespace Gardano.ViewModels.Designer.Project
                 product.Raise();
                 RaisePricing(product.ToPricing);
                 RaiseShopping(product.ToShopping);
+                OnPropertyChanged(this, "Price");
             };
         }
 
@@ -834,7 +836,8 @@ namespace Gardano.ViewModels.Designer.Project
             // If every door already has a width, the one just set is cleared instead, leaving at
             // least one door without a width. Otherwise the width is clamped to the current range:
             // a CompareTo of -1 snaps it to Min and 1 snaps it to Max. For example, with a range
-            // of 400 to 1200, entering 1500 gives 1200.
+            // of 400 to 1200, entering 1500 gives 1200. The clamped value raises this change
+            // again, which applies it; applying it twice would clear the warnings of the first.
             bool action1 = this._doors.All(action => action.Width != null);
             if (action1)
                 viewmodel.Width = null;
@@ -848,11 +851,11 @@ namespace Gardano.ViewModels.Designer.Project
                     {
                         case -1:
                             viewmodel.Width = width.Min.Value;
-                            break;
+                            return;
 
                         case 1:
                             viewmodel.Width = width.Max.Value;
-                            break;
+                            return;
                     }
                 }
                 model.Width = viewmodel.Width;

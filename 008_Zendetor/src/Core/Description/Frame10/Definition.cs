@@ -155,6 +155,23 @@ namespace Zendetor.Core.Description.Frame10
                 return new Guid[] { ProductHelper.Group.ProfileSimple10 };
             }
         }
+
+        public override Guid? FrameTop
+        {
+            get
+            {
+                // The horizontal profiles along the top and bottom of each door.
+                return ProductHelper.Group.UpperHorizontalProfileSimple10;
+            }
+        }
+
+        public override Guid? FrameBottom
+        {
+            get
+            {
+                return ProductHelper.Group.LowerHorizontalProfileSimple10;
+            }
+        }
         public override Thickness[] ProfilUnlocation
         {
             get

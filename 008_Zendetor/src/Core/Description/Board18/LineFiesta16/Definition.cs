@@ -24,6 +24,15 @@ namespace Zendetor.Core.Description.Board18.LineFiesta16
             }
         }
 
+        public override Guid? FrameSide
+        {
+            get
+            {
+                // The handle profile on both sides of each door.
+                return ProductHelper.Group.HandleFiesta16;
+            }
+        }
+
         public override Weight[] Weights
         {
             get

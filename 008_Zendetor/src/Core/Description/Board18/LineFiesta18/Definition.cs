@@ -24,6 +24,14 @@ namespace Zendetor.Core.Description.Board18.LineFiesta18
             }
         }
 
+        public override Guid? FrameSide
+        {
+            get
+            {
+                return ProductHelper.Group.HandleFiesta18;
+            }
+        }
+
         public override Weight[] Weights
         {
             get

@@ -24,6 +24,14 @@ namespace Zendetor.Core.Description.Board18.LineFocus16
             }
         }
 
+        public override Guid? FrameSide
+        {
+            get
+            {
+                return ProductHelper.Group.HandleFocus16;
+            }
+        }
+
         public override Weight[] Weights
         {
             get

@@ -24,6 +24,14 @@ namespace Zendetor.Core.Description.Board18.LineFocus16II
             }
         }
 
+        public override Guid? FrameSide
+        {
+            get
+            {
+                return ProductHelper.Group.HandleFocus16II;
+            }
+        }
+
         public override Weight[] Weights
         {
             get

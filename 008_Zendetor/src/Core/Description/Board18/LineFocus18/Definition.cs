@@ -24,6 +24,14 @@ namespace Zendetor.Core.Description.Board18.LineFocus18
             }
         }
 
+        public override Guid? FrameSide
+        {
+            get
+            {
+                return ProductHelper.Group.HandleFocus18;
+            }
+        }
+
         public override Weight[] Weights
         {
             get

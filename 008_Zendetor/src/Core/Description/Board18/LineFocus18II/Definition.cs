@@ -24,6 +24,14 @@ namespace Zendetor.Core.Description.Board18.LineFocus18II
             }
         }
 
+        public override Guid? FrameSide
+        {
+            get
+            {
+                return ProductHelper.Group.HandleFocus18II;
+            }
+        }
+
         public override Weight[] Weights
         {
             get

@@ -26,6 +26,14 @@ namespace Zendetor.Core.Description.Board18.LineLibra
             }
         }
 
+        public override Guid? FrameSide
+        {
+            get
+            {
+                return ProductHelper.Group.HandleLibra;
+            }
+        }
+
         public override FormThickness Clippings
         {
             get

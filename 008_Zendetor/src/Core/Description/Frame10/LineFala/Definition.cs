@@ -34,6 +34,15 @@ namespace Zendetor.Core.Description.Frame10.LineFala
             }
         }
 
+        public override Guid? FrameSide
+        {
+            get
+            {
+                // The handle profile on both sides of each door.
+                return ProductHelper.Group.HandleFala;
+            }
+        }
+
         public override FormThickness Clippings
         {
             get

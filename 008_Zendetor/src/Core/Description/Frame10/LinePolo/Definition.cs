@@ -30,6 +30,14 @@ namespace Zendetor.Core.Description.Frame10.LinePolo
             }
         }
 
+        public override Guid? FrameSide
+        {
+            get
+            {
+                return ProductHelper.Group.HandlePolo;
+            }
+        }
+
         #endregion
 
         #endregion

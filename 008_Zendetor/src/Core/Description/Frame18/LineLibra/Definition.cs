@@ -99,6 +99,31 @@ namespace Zendetor.Core.Description.Frame18.LineLibra
             }
         }
 
+        public override Guid? FrameSide
+        {
+            get
+            {
+                // The handle profile on both sides of each door.
+                return ProductHelper.Group.HandleLibra;
+            }
+        }
+
+        public override Guid? FrameTop
+        {
+            get
+            {
+                return ProductHelper.Group.UpperHorizontalProfileSimpleFrame;
+            }
+        }
+
+        public override Guid? FrameBottom
+        {
+            get
+            {
+                return ProductHelper.Group.LowerHorizontalProfileSimpleFrame;
+            }
+        }
+
         public override FormThickness Clippings
         {
             get
