@@ -13,8 +13,9 @@ namespace Gardano.ViewModelsConverters
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Unboxing throws if the value is null or not a Thickness.
-            System.Windows.Thickness thickness = (global::System.Windows.Thickness)value;
+            // Unboxing throws if the value is null or not a Thickness of the designer (a door's
+            // frame); the result is the WPF Thickness of the same four sides.
+            Gardano.Thickness thickness = (Gardano.Thickness)value;
 
             double left = thickness.Left;
             double right = thickness.Right;

@@ -33,16 +33,17 @@ namespace Gardano.ViewModelsConverters.Door
             Size size = ProjectCore.DoorSize(door);
 
             // The parameter must be the exact string Width or Height; any other string gives null,
-            // and a non-string parameter throws a cast error.
+            // and a non-string parameter throws a cast error. The size is given as a double, the
+            // type of an element's Width and Height.
             switch ((string)parameter)
             {
                 case "Width":
                 {
-                    return (size.Width);
+                    return ((double)size.Width);
                 }
                 case "Height":
                 {
-                    return (size.Height);
+                    return ((double)size.Height);
                 }
             }
 
