@@ -85,8 +85,8 @@ namespace Zendetor.Tests.Designer
                 Assert.Equal(2, Count(fiesta, "HandleFiesta16 6000 бронза"));
 
                 var polo = new Polo();
-                Assert.Equal(new[] { "UpperHorizontalProfileSimple10 771", "LowerHorizontalProfileSimple10 771", "HandlePolo 2368", "HandlePolo 2368", "ДСП белая 787 / 2324" },
-                    polo.Assembly.Pages[1].Elements.Where(e => e.Name.Contains("Profile") || e.Name.StartsWith("Handle") || e.Name == "ДСП белая").Select(e => e.Name + " " + e.Size).OrderByDescending(e => e.Contains("Upper")).ThenByDescending(e => e.Contains("Lower")).ThenBy(e => e.Contains("ДСП")));
+                Assert.Equal(new[] { "ДСП белая 787 / 2324", "UpperHorizontalProfileSimple10 771", "LowerHorizontalProfileSimple10 771", "HandlePolo 2368", "HandlePolo 2368" },
+                    polo.Assembly.Pages[1].Elements.Where(e => e.Name.Contains("Profile") || e.Name.StartsWith("Handle") || e.Name == "ДСП белая").Select(e => e.Name + " " + e.Size));
                 Assert.Equal(new[] { 1m, 1m, 2m }, new[] { "UpperHorizontalProfileSimple10 3000 серебро", "LowerHorizontalProfileSimple10 3000 серебро", "HandlePolo 6000 серебро" }.Select(name => Count(polo, name)));
                 Assert.Equal(81m, Pricing(polo).Where(p => p.Name.Contains("Horizontal") || p.Name.StartsWith("Handle")).Sum(p => p.Selling.Value * p.Count));
             }

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls.Primitives;
@@ -58,7 +57,7 @@ namespace Zendetor.Views.Designer
             _warnings = false;
             if (Project == null)
                 return;
-            Warnings.ItemsSource = ((IValidatableObject)Project).Validate(null).Select(result => result.ErrorMessage).ToList();
+            Warnings.ItemsSource = Project.Validate(null).Select(result => result.ErrorMessage).ToList();
             RaiseToolTips(Options);
         }
 
