@@ -15,13 +15,20 @@ namespace Zendetor.Tests.Libraries
     {
         public class Row
         {
-            [CsvColumnBinder(0), DatareaderColumnBinder("code")]
+            [CsvColumnBinder(0), DatareaderColumnBinder("code"), IndexColumnBinder("code")]
             [Required]
             public string Code { get; set; }
 
-            [CsvColumnBinder(1), DatareaderColumnBinder("price")]
+            [CsvColumnBinder(1), DatareaderColumnBinder("price"), IndexColumnBinder("price")]
             [Range(0, 1000)]
             public decimal? Price { get; set; }
+        }
+
+        public class Shelf
+        {
+            public Shelf Parent { get; set; }
+
+            public object[] Items { get; set; }
         }
 
         public class Settings
@@ -71,7 +78,7 @@ namespace Zendetor.Tests.Libraries
         }
 
         [Fact]
-        public void DataReaderRowsBecomeModels()
+        public void DataReaderAndIndexedRowsBecomeModels()
         {
             var table = new DataTable();
             table.Columns.Add("code", typeof(string));
@@ -85,6 +92,9 @@ namespace Zendetor.Tests.Libraries
             Assert.Equal("B2", rows[1].Code);
             Assert.Equal(3m, rows[0].Price);
             Assert.Null(rows[1].Price);
+
+            var indexed = (Row)new IndexModelBinder(typeof(Row)).Deserialize(new System.Collections.Generic.Dictionary<string, object> { { "code", "C3" }, { "price", 4 } });
+            Assert.Equal(new object[] { "C3", 4m }, new object[] { indexed.Code, indexed.Price });
         }
 
         [Fact]
@@ -95,6 +105,11 @@ namespace Zendetor.Tests.Libraries
             Assert.Equal(2, errors.Count);
             Assert.NotNull(ValidateCore.Validate(new Row { Price = 2000 }, "Price"));
             Assert.Empty(ValidateCore.Validate(new Row { Code = "A1", Price = 1 }));
+
+            // Rows held in a list with a gap, beside a child that refers back to its parent.
+            var shelf = new Shelf();
+            shelf.Items = new object[] { new Row { Price = 2000 }, null, new Shelf { Parent = shelf } };
+            Assert.Equal(2, ValidateCore.Validate(shelf).Count);
         }
 
         [Fact]

@@ -18,6 +18,13 @@ namespace Framework.Core
 	public static class ValidateCore
 	{
 		/// <summary>
+		/// The objects being validated on this thread, outermost first; one met again further down
+		/// (a child that refers back to its parent) is not validated a second time.
+		/// </summary>
+		[ThreadStatic]
+		private static List<object> _path;
+
+		/// <summary>
 		/// Waliduje właściwość w obiekcie
 		/// </summary>
 		public static ErrorModel Validate(object instance, string column)
@@ -35,57 +42,71 @@ namespace Framework.Core
 		/// </summary>
 		public static ErrorModelCollection Validate(object instance)
 		{
-			var results = new Collection<ValidationResult>();
-			// validateAllProperties also applies attributes other than Required to the top-level
-			// object.
-			Validator.TryValidateObject(instance, new ValidationContext(instance, null, null), results, validateAllProperties: true);
+			var path = _path ?? (_path = new List<object>());
+			if (path.Any(match => ReferenceEquals(match, instance)))
+				return new ErrorModelCollection();
 
-			var errors = new ErrorModelCollection();
-			foreach (var item in results.OfType<ValidationResult>())
+			path.Add(instance);
+			try
 			{
-				var model = new ErrorModel()
+				var results = new Collection<ValidationResult>();
+				// validateAllProperties also applies attributes other than Required to the top-level
+				// object.
+				Validator.TryValidateObject(instance, new ValidationContext(instance, null, null), results, validateAllProperties: true);
+
+				var errors = new ErrorModelCollection();
+				foreach (var item in results.OfType<ValidationResult>())
 				{
-					Message = item.ErrorMessage
-				};
-
-				if (item.MemberNames != null)
-					model.Members = item.MemberNames.ToArray();
-
-				errors.Add(model);
-			}
-
-			// waliduje Property (string to nie IEnumerable)
-			foreach (PropertyDescriptor descriptor in TypeDescriptor.GetProperties(instance))
-			{
-				var _value = descriptor.GetValue(instance);
-				if (_value != null)
-				{
-					// Strings and primitives have non-Object type codes and are not descended
-					// into.
-					var type = Type.GetTypeCode(_value.GetType());
-					// [String/Primitive]
-					if (type == TypeCode.Object)
+					var model = new ErrorModel()
 					{
-						// [List<>/Class]
-						var _enumerable = _value as IEnumerable;
-						// Collections are validated element by element; ElementAt and Count
-						// re-enumerate the sequence on each pass.
-						if (_enumerable is IEnumerable)
+						Message = item.ErrorMessage
+					};
+
+					if (item.MemberNames != null)
+						model.Members = item.MemberNames.ToArray();
+
+					errors.Add(model);
+				}
+
+				// waliduje Property (string to nie IEnumerable)
+				foreach (PropertyDescriptor descriptor in TypeDescriptor.GetProperties(instance))
+				{
+					var _value = descriptor.GetValue(instance);
+					if (_value != null)
+					{
+						// Strings and primitives have non-Object type codes and are not descended
+						// into.
+						var type = Type.GetTypeCode(_value.GetType());
+						// [String/Primitive]
+						if (type == TypeCode.Object)
 						{
-							IEnumerable<object> inners = _enumerable.Cast<object>();
-							for (int index = 0; index < inners.Count(); index++)
+							// [List<>/Class]
+							var _enumerable = _value as IEnumerable;
+							// Collections are validated element by element, null elements skipped;
+							// ElementAt and Count re-enumerate the sequence on each pass.
+							if (_enumerable is IEnumerable)
 							{
-								var temp = Validate(inners.ElementAt(index));
-								errors.AddRange(temp);
+								IEnumerable<object> inners = _enumerable.Cast<object>();
+								for (int index = 0; index < inners.Count(); index++)
+								{
+									if (inners.ElementAt(index) == null)
+										continue;
+									var temp = Validate(inners.ElementAt(index));
+									errors.AddRange(temp);
+								}
 							}
+							// [Extended]
+							else if (_value != null)
+								errors.AddRange(Validate(_value));
 						}
-						// [Extended]
-						else if (_value != null)
-							errors.AddRange(Validate(_value));
 					}
 				}
+				return errors;
 			}
-			return errors;
+			finally
+			{
+				path.RemoveAt(path.Count - 1);
+			}
 		}
 	}
 }

@@ -30,7 +30,8 @@ namespace Gardano.Data
 		public static object Call(MethodInfo method, object instance, IDbConnection connection, IDbTransaction transaction = null)
 		{
 			var mapper = new Mapping(method, instance, connection, transaction);
-			return mapper.Execute(method);
+			using (mapper.command)
+				return mapper.Execute(method);
 		}
 		#endregion
 

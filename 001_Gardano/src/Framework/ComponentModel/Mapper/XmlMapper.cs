@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
@@ -10,12 +11,22 @@ namespace Framework.ComponentModel.Mapper
 	/// </summary>
 	public class XmlMapper
 	{
+		/// <summary>
+		/// The serializers made so far, by type: FromTypes caches nothing, and each call would
+		/// build new serializer assemblies that are never unloaded.
+		/// </summary>
+		private static readonly Dictionary<Type, XmlSerializer[]> Cache = new Dictionary<Type, XmlSerializer[]>();
+
 		private readonly XmlSerializer[] _serializers;
 
 		public XmlMapper(Type type)
 		{
 			if (type == null)
 				throw new ArgumentNullException("type");
+
+			lock (Cache)
+				if (Cache.TryGetValue(type, out _serializers))
+					return;
 
 			// Only subclasses in the type's own assembly are found; subclasses in other assemblies
 			// are not known.
@@ -32,6 +43,8 @@ namespace Framework.ComponentModel.Mapper
 				serializer = XmlSerializer.FromTypes(list.ToArray());
 
 			_serializers = serializer.ToArray();
+			lock (Cache)
+				Cache[type] = _serializers;
 		}
 
 		public object Mapper(XmlReader reader)

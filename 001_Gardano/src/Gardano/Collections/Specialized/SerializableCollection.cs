@@ -61,13 +61,14 @@ namespace Gardano.Collections.Specialized
 			if (writer == null)
 				throw new ArgumentNullException("writer");
 
-			// An empty collection writes no child elements at all.
-			if (Count == 0)
+			// An empty collection writes no child elements at all; null items are not written.
+			var items = this.Where(item => item != null).ToList();
+			if (items.Count == 0)
 				return;
 
 			// Collects the distinct runtime types, since XmlSerializer is bound to a single type.
 			var types = new List<Type>();
-			foreach (T instance in this)
+			foreach (T instance in items)
 			{
 				Type type = instance.GetType();
 				if (!types.Exists(match => match == type))
@@ -77,8 +78,8 @@ namespace Gardano.Collections.Specialized
 			// With one type a single serializer is reused; with mixed types a new serializer is
 			// built for each item.
 			bool useMultipleType = types.Count != 1;
-			XmlSerializer defaultSerializer = new XmlSerializer(this.First().GetType());
-			foreach (T instance in this)
+			XmlSerializer defaultSerializer = new XmlSerializer(types[0]);
+			foreach (T instance in items)
 			{
 				if (useMultipleType)
 					defaultSerializer = new XmlSerializer(instance.GetType());

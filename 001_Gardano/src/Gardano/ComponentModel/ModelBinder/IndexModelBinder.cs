@@ -59,13 +59,15 @@ namespace Gardano.ComponentModel.ModelBinder
 					if (property != null)
 					{
 						object value = property.GetValue(instance, new object[] { key });
-						// Null values are skipped, and values of a different type are converted to
-						// the property's underlying type.
+						// Null values are skipped, and values the property can't hold are converted
+						// to its underlying type: by its converter where it reads the value's type
+						// (a string), else as IConvertible (an int into a long).
 						if (value != null)
 						{
 							Type type = Nullable.GetUnderlyingType(dictionary[key].PropertyType) ?? dictionary[key].PropertyType;
-							if (value.GetType() != type)
-								value = TypeDescriptor.GetConverter(type).ConvertFrom(value);
+							TypeConverter converter = TypeDescriptor.GetConverter(type);
+							if (!type.IsInstanceOfType(value))
+								value = converter.CanConvertFrom(value.GetType()) ? converter.ConvertFrom(value) : Convert.ChangeType(value, type);
 
 							dictionary[key].SetValue(obj, value);
 						}
