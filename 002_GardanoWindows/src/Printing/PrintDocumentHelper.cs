@@ -39,11 +39,11 @@ namespace Gardano.Windows.Printing
             {
                 var capabilities = dialog.PrintQueue.GetPrintCapabilities(dialog.PrintTicket);
                 var scale = 1d;
-                // Enumerable.Min throws on an empty sequence, so at least one element is required.
-                // An element with no explicit Width or Height gives NaN, and Min returns NaN if
-                // any value is NaN, so one auto-sized element disables scaling on that axis for
-                // all pages.
-                var size = new Size(elements.Min(element => element.Width), elements.Min(element => element.Height));
+                // The largest element sets the scale, so every page fits the imageable area.
+                // Enumerable.Max throws on an empty sequence, so at least one element is required.
+                // An element with no explicit Width or Height gives NaN, which Max passes over
+                // unless every element has it; then scaling on that axis is disabled.
+                var size = new Size(elements.Max(element => element.Width), elements.Max(element => element.Height));
 
                 // 拡大率の計算
                 if (!double.IsNaN(size.Width) && !double.IsNaN(size.Height))

@@ -92,9 +92,10 @@ namespace Gardano.Windows.Region
 
                 var oldName = args.OldValue as string;
 
-                // The old name is released first. A presenter can then be renamed without its
-                // previous entry blocking or lingering.
-                if (!string.IsNullOrWhiteSpace(oldName))
+                // The old name is released first, if this presenter holds it. A presenter can then
+                // be renamed without its previous entry blocking or lingering.
+                ContentPresenter holder;
+                if (!string.IsNullOrWhiteSpace(oldName) && dictionary.TryGetValue(oldName, out holder) && holder == presenter)
                     dictionary.Remove(oldName);
 
                 var newName = args.NewValue as string;
@@ -102,11 +103,12 @@ namespace Gardano.Windows.Region
                 if (!string.IsNullOrWhiteSpace(newName))
                 {
                     // If a second presenter uses a name that is already registered, this throws
-                    // instead of replacing the first presenter.
-                    if (dictionary.ContainsKey(newName))
+                    // instead of replacing the first presenter, unless that one has been unloaded
+                    // (its window was closed): then the new presenter takes the name.
+                    if (dictionary.ContainsKey(newName) && dictionary[newName].IsLoaded)
                         throw new RegionAdapterException(Text.DuplicateNameException);
 
-                    dictionary.Add(newName, presenter);
+                    dictionary[newName] = presenter;
                 }
             }
             catch (Exception exception)
