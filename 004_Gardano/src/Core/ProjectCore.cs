@@ -345,7 +345,7 @@ namespace Gardano.Core
                     }
                     if (exact[j2] > 0)
                     {
-                        if (ordinal == -1 || exact[ordinal] < common[j2])
+                        if (ordinal == -1 || exact[ordinal] < exact[j2])
                         {
                             ordinal = j2;
                         }

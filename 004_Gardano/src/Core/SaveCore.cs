@@ -92,28 +92,36 @@ namespace Gardano.Core
                 SerializerHelper.Serialize<ProjectModel>(writer, instance);
 
             // The package is built in a temp file and copied over the target only once complete,
-            // so a failure part-way leaves the existing file as it was.
+            // so a failure part-way leaves the existing file as it was. The temp file is removed
+            // either way.
             String temporary = Path.GetTempFileName();
-            using (Package package = Package.Open(temporary, FileMode.Create))
+            try
             {
-                PackagePart archive = package.CreatePart(GetArchive(), "text/xml");
-                // The XML is stored as UTF-16 bytes, and Open reads it back from the same part.
-                Byte[] bytes = Encoding.Unicode.GetBytes(representation.ToString());
-
-                using (MemoryStream memory = new MemoryStream(bytes))
-                    memory.CopyTo(archive.GetStream());
-
-                IEnumerable<Guid> textures = instance.Doors.SelectMany(actionA => actionA.Forms).Select(actionA => actionA.Product);
-                foreach (Guid action in textures.Distinct())
+                using (Package package = Package.Open(temporary, FileMode.Create))
                 {
-                    // Every texture part is labelled image/jpeg whatever its file holds; a missing
-                    // texture file throws and stops the save.
-                    PackagePart texture = package.CreatePart(GetTexture(action), "image/jpeg");
-                    using (FileStream file = new FileStream(TextureHelper.ParsePathTexture(action), FileMode.Open, FileAccess.Read))
-                        file.CopyTo(texture.GetStream());
+                    PackagePart archive = package.CreatePart(GetArchive(), "text/xml");
+                    // The XML is stored as UTF-16 bytes, and Open reads it back from the same part.
+                    Byte[] bytes = Encoding.Unicode.GetBytes(representation.ToString());
+
+                    using (MemoryStream memory = new MemoryStream(bytes))
+                        memory.CopyTo(archive.GetStream());
+
+                    IEnumerable<Guid> textures = instance.Doors.SelectMany(actionA => actionA.Forms).Select(actionA => actionA.Product);
+                    foreach (Guid action in textures.Distinct())
+                    {
+                        // Every texture part is labelled image/jpeg whatever its file holds; a
+                        // missing texture file throws and stops the save.
+                        PackagePart texture = package.CreatePart(GetTexture(action), "image/jpeg");
+                        using (FileStream file = new FileStream(TextureHelper.ParsePathTexture(action), FileMode.Open, FileAccess.Read))
+                            file.CopyTo(texture.GetStream());
+                    }
                 }
+                File.Copy(temporary, path, true);
             }
-            File.Copy(temporary, path, true);
+            finally
+            {
+                File.Delete(temporary);
+            }
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 
@@ -6,6 +7,21 @@ namespace Gardano.Helper
 {
     public static class SerializerHelper
     {
+        /// <summary>
+        /// The serializers made so far, by type: one made with extra types is not cached by the
+        /// framework, and each would build a new serializer assembly that is never unloaded.
+        /// </summary>
+        private static readonly Dictionary<Type, XmlSerializer> Serializers = new Dictionary<Type, XmlSerializer>();
+
+        private static XmlSerializer Serializer(Type type)
+        {
+            XmlSerializer serializer;
+            lock (Serializers)
+                if (!Serializers.TryGetValue(type, out serializer))
+                    Serializers.Add(type, serializer = new XmlSerializer(type, TypeHelper.SubTypes(type)));
+            return serializer;
+        }
+
         /// <summary>
         /// A missing file yields default(T): null for reference types.
         /// </summary>
@@ -26,7 +42,7 @@ namespace Gardano.Helper
             Type type = typeof(T);
             // Subclasses of T in loaded assemblies are passed in so derived instances can be read
             // back.
-            XmlSerializer serializer = new XmlSerializer(type, TypeHelper.SubTypes(type));
+            XmlSerializer serializer = Serializer(type);
 
             return (T)serializer.Deserialize(stream);
         }
@@ -56,7 +72,7 @@ namespace Gardano.Helper
 
             Type type = typeof(T);
 
-            XmlSerializer serializer = new XmlSerializer(type, TypeHelper.SubTypes(type));
+            XmlSerializer serializer = Serializer(type);
             serializer.Serialize(writer, instance);
         }
     }

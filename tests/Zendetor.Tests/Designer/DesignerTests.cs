@@ -15,6 +15,7 @@ namespace Zendetor.Tests.Designer
     {
         private static readonly Guid ClearGlass = new Guid("00000002-00dd-0000-54af-1a4e219f781e");
         private static readonly Guid WhiteBoard = new Guid("00000002-00ee-0000-c58f-41acea3cdd74");
+        private static readonly Guid DecorBoard = new Guid("00000002-00ee-0000-3a79-0e8b74d046c5");
         private static readonly Guid ProfileH25 = new Guid("00000003-0000-e456-0000-000000000000");
         private static readonly Guid ProfileH08 = new Guid("00000003-0000-4191-0000-000000000000");
         private static readonly Guid ProfileH25per18 = new Guid("00000003-0000-01f2-0000-000000000000");
@@ -106,7 +107,33 @@ namespace Zendetor.Tests.Designer
                 Assert.Equal(new[] { 700L, 3000L, 400L }, Widths(designer));
                 Assert.Equal(4045L, designer.Properties["Width"]);
                 Assert.NotEqual(string.Empty, designer["Width"]);
+
+                // A new count keeps the doors' own widths and the others share what is left, if
+                // any door is left to share it.
+                var recounted = new Fiesta();
+                recounted.Properties["Width"] = 2400L;
+                recounted.Doors[0].Width = 700;
+                recounted.Properties["Count"] = 3;
+                Assert.Equal(new[] { 700L, 877L, 877L }, Widths(recounted));
+                recounted.Doors[1].Width = 900;
+                recounted.Properties["Count"] = 2;
+                Assert.Equal(new[] { 700L, 900L }, Widths(recounted));
             }
+        }
+
+        private class CornerModel : ProjectModel.SlidingModel
+        {
+            public object Note { get; set; }
+        }
+
+        [Fact]
+        public void OptionsAreFoundOnTheTypeThatDeclaresThemAndTakeAnyValueTheyHold()
+        {
+            var options = new Gardano.Business.Property.PropertyHelper(new object[] { new ProjectModel.ColorModel(), new CornerModel { Width = 1600 } });
+
+            options["Width"] = 1700L;
+            options["Note"] = 5;
+            Assert.Equal(new object[] { 1700L, 5 }, new[] { options["Width"], options["Note"] });
         }
     
         [Fact]
@@ -166,6 +193,30 @@ namespace Zendetor.Tests.Designer
         }
 
         [Fact]
+        public void APanelLeftByARemovedJoinTakesTheProductOfThePanelItMostlyCovers()
+        {
+            using (new Database())
+            {
+                var designer = new Fiesta();
+                designer.Doors[0].Forms[0].IsSelected = true;
+                designer.AppendCommand.Execute(null);
+                Unselect(designer);
+                var join = designer.Doors[0].Profiles[0];
+                join.IsEdited = true;
+                join.Section = new Gardano.Section(new Gardano.Point(0, 1300), new Gardano.Point(813, 1300));
+                join.IsEdited = false;
+                var upper = designer.Doors[0].Forms.Single(form => ((FormModel)form).Points.Max(point => point.Y) == 1300);
+                upper.IsSelected = true;
+                designer.FormCommand.Execute(DecorBoard);
+
+                Unselect(designer);
+                designer.Doors[0].Profiles[0].IsSelected = true;
+                designer.RemoveCommand.Execute(null);
+                Assert.Equal(DecorBoard, designer.Doors[0].Forms.Single().Product);
+            }
+        }
+
+        [Fact]
         public void PickersFillPanelsTurnTheGrainAndChooseProfilesAndColours()
         {
             using (new Database())
@@ -174,6 +225,7 @@ namespace Zendetor.Tests.Designer
                 designer.Plate.SearchCommand.Execute("белая");
                 Assert.Equal(new[] { "ДСП белая" }, designer.Plate.Products.Select(product => product.Name));
                 Assert.False(designer.FormCommand.CanExecute(ClearGlass));
+                Assert.False(designer.Plate.GroupCommand.CanExecute(null) || designer.Plate.ProductCommand.CanExecute(null));
 
                 designer.Doors[0].Forms[0].IsSelected = true;
                 designer.FormCommand.Execute(WhiteBoard);

@@ -144,7 +144,9 @@ namespace Zendetor.Tests.Designer
         {
             using (new Database())
             {
-                var list = LaidOut().Shopping.Pages.Single().Products;
+                var shopping = LaidOut().Shopping;
+                Assert.IsAssignableFrom<System.ComponentModel.INotifyPropertyChanged>(shopping);
+                var list = shopping.Pages.Single().Products;
                 var board = list.Single(product => product.Code == "Z0002");
 
                 Assert.Equal(3.75m, board.Count);

@@ -54,10 +54,10 @@ namespace Gardano.Business.Property
                 }
                 else
                 {
-                    // The owner is found by exact runtime type; two objects of the same type make
-                    // Single throw.
+                    // The owner is the object of the type that declares the property, or of a type
+                    // derived from it; two such objects make Single throw.
                     object instance = (from match in this._properties
-                                       where match.GetType() == value.ComponentType
+                                       where value.ComponentType.IsInstanceOfType(match)
                                        select match).Single<object>();
                     result = value.GetValue(instance);
                 }
@@ -76,12 +76,12 @@ namespace Gardano.Business.Property
                     if (!flag3)
                     {
                         object instance = (from match in this._properties
-                                           where match.GetType() == value2.ComponentType
+                                           where value2.ComponentType.IsInstanceOfType(match)
                                            select match).Single<object>();
                         TypeConverter converter = TypeDescriptor.GetConverter(value2.PropertyType);
-                        // Only values of another type go through the TypeConverter of the
+                        // Only values the property can't hold go through the TypeConverter of the
                         // property, for example a string typed into a numeric field.
-                        bool flag4 = value != null && value.GetType() != value2.PropertyType;
+                        bool flag4 = value != null && !value2.PropertyType.IsInstanceOfType(value);
                         if (flag4)
                         {
                             value = converter.ConvertFrom(value);

@@ -45,30 +45,26 @@ namespace Gardano.Core.Project
                 }
             }
 
-            // Total width already taken by doors with a fixed width.
+            // Total width already taken by doors with a fixed width. The first doors of an old
+            // layout keep theirs, even when the count has changed.
             Int64 overlapMax = 0;
-            if (doors.Count == count)
-                for (Int32 current = 0;
-                    current < count; current++)
-                    overlapMax += doors[current].Width ?? 0;
+            for (Int32 current = 0;
+                current < count && current < doors.Count; current++)
+                overlapMax += doors[current].Width ?? 0;
 
-            // Number of doors that share the free width; without a matching layout, every door
-            // shares it.
+            // Number of doors that share the free width: every door without a fixed width.
             Int32 overlapCount = count;
-            if (doors.Count == count)
-            {
-                overlapCount = 0;
-                for (Int32 current = 0;
-                    current < count; current++)
-                    overlapCount += doors[current].Width != null ? 0 : 1;
-            }
+            for (Int32 current = 0;
+                current < count && current < doors.Count; current++)
+                overlapCount -= doors[current].Width != null ? 1 : 0;
 
             Int64 overlapHeight = height - (Int64)Description.DoorSurplusHeight;
             // Each overlap adds width to share. Width 3000, surplus 0, 2 changes, overlap 30, no
             // fixed widths, 3 doors gives (3000+60)/3 = 1020. Integer division drops the
             // remainder. Where the fixed widths leave no room, a shared door is 1 wide (not
             // negative, which would measure as positive), so the width check widens the opening.
-            Int64 overlapWidth = System.Math.Max(1, ((width - (Int64)Description.DoorSurplusWidth) + (track * Description.DoorOverlap) - overlapMax) / overlapCount);
+            // Where every door has a fixed width, none shares and the quotient goes unused.
+            Int64 overlapWidth = System.Math.Max(1, ((width - (Int64)Description.DoorSurplusWidth) + (track * Description.DoorOverlap) - overlapMax) / System.Math.Max(1, overlapCount));
             DoorModelCollection proposal = new DoorModelCollection();
 
             for (int current = 0;

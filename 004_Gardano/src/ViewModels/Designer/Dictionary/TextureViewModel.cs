@@ -123,11 +123,9 @@ namespace Gardano.ViewModels.Designer.Dictionary
             // assign.
             _dict = new TexturesModelCollection(enable.ToList());
 
-            // Groups are built from all textures, disabled ones included, while products are later
-            // drawn only from the enabled set in _dict. A group can therefore list sub-groups
-            // whose products never appear. Groups are only added, so a second call repeats the
-            // whole tree.
-            RaiseGroups(textures);
+            // Groups are built from the enabled set in _dict, from which products are later drawn
+            // too. Groups are only added, so a second call repeats the whole tree.
+            RaiseGroups(_dict);
         }
 
         #endregion
@@ -331,7 +329,7 @@ namespace Gardano.ViewModels.Designer.Dictionary
             GroupViewModel group = parameter as GroupViewModel;
             // The recent group is always selectable; any other group is allowed only if the outer
             // command accepts its id.
-            return (group.Group == Guid.Empty) || _textureCommand.CanExecute(group.Group);
+            return group != null && ((group.Group == Guid.Empty) || _textureCommand.CanExecute(group.Group));
         }
 
         /// <summary>
@@ -342,7 +340,7 @@ namespace Gardano.ViewModels.Designer.Dictionary
         private bool ProductCanExecute(object parameter)
         {
             ProductViewModel product = parameter as ProductViewModel;
-            return _textureCommand.CanExecute(product.Product);
+            return product != null && _textureCommand.CanExecute(product.Product);
         }
 
         #endregion Can command handlers

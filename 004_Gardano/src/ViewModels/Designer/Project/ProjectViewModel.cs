@@ -1087,9 +1087,10 @@ namespace Gardano.ViewModels.Designer.Project
                 }
                 else
                     _service.FramePreRaise(door);
+                // The frame first: each join copies the door's frame thickness.
+                FrameRaise(door);
                 JoinsRaise(door);
                 FormsRaise(door);
-                FrameRaise(door);
                 RaiseMeasure(door);
             }
             // Selecting a form focuses its door and clears the join selection. JoinSelectedChanged

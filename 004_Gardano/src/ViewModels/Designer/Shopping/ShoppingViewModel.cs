@@ -8,7 +8,7 @@ namespace Gardano.ViewModels.Designer.Shopping
     /// <summary>
     /// Cette classe spécifie la vue-modèle du volet.
     /// </summary>
-    public class ShoppingViewModel
+    public class ShoppingViewModel : INotifyPropertyChanged
     {
         #region Membre.
 
