@@ -421,7 +421,8 @@ namespace Gardano
 
         /// <summary>
         /// Gathers the rectangle corners inside the polygon, the polygon vertices inside the
-        /// rectangle, and the edge crossings with the rectangle bounds, then returns their hull.
+        /// rectangle, and the edge crossings with the rectangle bounds, then returns their hull;
+        /// an empty collection where they are fewer than three (the two do not overlap).
         /// </summary>
         public PointCollection Clipping(long verticalA, long verticalB, long horizontalA, long horizontalB)
         {
@@ -486,6 +487,9 @@ namespace Gardano
                     }
                 }
             }
+
+            if (result.Distinct().Count() < 3)
+                return new PointCollection();
 
             return Sheath(result);
         }

@@ -279,6 +279,10 @@ namespace Gardano
 
         public bool Equals(Straight line)
         {
+            var a = Math.Degree(
+                 new Point(this.A, this.B),
+                 new Point(line.A, line.B));
+
             var b = Math.Degree(
                  new Point(this.C, this.B),
                  new Point(line.C, line.B));
@@ -287,7 +291,7 @@ namespace Gardano
                 new Point(this.A, this.C),
                 new Point(line.A, line.C));
 
-            return b == 0 && c == 0;
+            return a == 0 && b == 0 && c == 0;
         }
 
         public override string ToString()

@@ -32,6 +32,7 @@ namespace Zendetor.Tests.Libraries
             var clipped = Points.Clipping(Panel, 100, 600, 500, 2500);
 
             Assert.Equal(new Size(500, 1500), Points.Size(clipped));
+            Assert.Empty(Points.Clipping(Panel, 2000, 3000, 3000, 4000));
         }
 
         [Fact]
@@ -46,6 +47,15 @@ namespace Zendetor.Tests.Libraries
             var cut = new Points(new[] { new Point(0, 0), new Point(500, 0), new Point(1000, 0), new Point(1000, 2000), new Point(0, 2000) });
             Assert.True(cut.IsPointIn(new Point(500, 1000)));
             Assert.False(cut.IsPointIn(new Point(500, 2500)));
+        }
+
+        [Fact]
+        public void LinesThroughTheOriginAreEqualOnlyWhenTheyAreOne()
+        {
+            var axisX = Straight.Activator(new Point(0, 0), new Point(1000, 0));
+
+            Assert.False(axisX.Equals(Straight.Activator(new Point(0, 0), new Point(0, 1000))));
+            Assert.True(axisX.Equals(Straight.Activator(new Point(2000, 0), new Point(500, 0))));
         }
 
         [Fact]
