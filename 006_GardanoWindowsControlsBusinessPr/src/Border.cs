@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 
@@ -20,9 +21,9 @@ namespace Gardano.Windows.Controls.Business.Primitives
         /// </summary>
         static Border()
         {
-            // No metadata flags are set, so assigning a new Path does not by itself request a new
-            // render.
-            PathProperty = DependencyProperty.Register("Path", typeof(PointCollection), typeof(Border));
+            // A new Path asks for a new render.
+            PathProperty = DependencyProperty.Register("Path", typeof(PointCollection), typeof(Border),
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
         }
 
         /// <summary>
@@ -60,6 +61,13 @@ namespace Gardano.Windows.Controls.Business.Primitives
             {
                 var point = new Point((long)item.X, (long)item.Y);
                 points.Add(point);
+            }
+
+            // An outline with no extent on an axis (all its points on one line across it, or a
+            // single point) encloses nothing and draws nothing.
+            if (points.Select(point => point.X).Distinct().Count() < 2 || points.Select(point => point.Y).Distinct().Count() < 2)
+            {
+                return;
             }
 
             var pen = default(Pen);

@@ -34,11 +34,10 @@ namespace Gardano.Windows.Controls.Business.Primitives
             // Children are laid out left to right. Neighbours with equal Index sit edge to edge,
             // and a change of Index between neighbours pulls the later one left by Overlap. Only
             // inequality counts, not order.
-            OverlapPanel.IndexProperty = DependencyProperty.RegisterAttached("Index", typeof(int), typeof(OverlapPanel), new FrameworkPropertyMetadata(0));
-            // Neither property sets AffectsMeasure or AffectsArrange, so changing Index or Overlap
-            // after layout does not by itself start a new layout pass. A negative Overlap widens
-            // the gap instead.
-            OverlapPanel.OverlapProperty = DependencyProperty.Register("Overlap", typeof(int), typeof(OverlapPanel), new FrameworkPropertyMetadata(0));
+            OverlapPanel.IndexProperty = DependencyProperty.RegisterAttached("Index", typeof(int), typeof(OverlapPanel), new FrameworkPropertyMetadata(0, FrameworkPropertyMetadataOptions.AffectsParentMeasure | FrameworkPropertyMetadataOptions.AffectsParentArrange));
+            // Changing Index or Overlap after layout starts a new layout pass. A negative Overlap
+            // widens the gap instead.
+            OverlapPanel.OverlapProperty = DependencyProperty.Register("Overlap", typeof(int), typeof(OverlapPanel), new FrameworkPropertyMetadata(0, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange));
         }
 
         /// <summary>

@@ -229,11 +229,12 @@ namespace Gardano.Windows.Controls.Business.Primitives
             protected override System.Windows.Size ArrangeOverride(System.Windows.Size arrange)
             {
                 // ElementAt relies on OfType keeping insertion order, so 0 is left, 1 is top and 2
-                // is right. Layout uses the element's DesiredSize, not its rendered size.
+                // is right. Layout uses the element's rendered size, so the handles sit at its
+                // visible edges even when its parent stretches it.
                 var items = this._visuals
                     .OfType<Thumb>();
-                var width = this.AdornedElement.DesiredSize.Width;
-                var height = this.AdornedElement.DesiredSize.Height;
+                var width = this.AdornedElement.RenderSize.Width;
+                var height = this.AdornedElement.RenderSize.Height;
                 var size1 = new System.Windows.Size { Width = ResizeAdorner.SIZE, Height = height };
                 var size2 = new System.Windows.Size { Width = width, Height = ResizeAdorner.SIZE };
                 // With width 200 and ChangeWidth 15, the left handle spans -55 to -15 and the
@@ -273,10 +274,14 @@ namespace Gardano.Windows.Controls.Business.Primitives
             /// <param name="args">イベントの引数</param>
             private void OnThumbDragCompleted(object sender, DragCompletedEventArgs args)
             {
-                // The change passed to the command is worked out from this event's own offsets.
-                // The preview totals are only reset afterwards.
+                // The handle follows the pointer, so this event's offsets are only what is left
+                // since the last move; the change passed to the command adds them to the preview
+                // totals, which are reset afterwards.
                 var size = new Size(this)
                     .Change((Visual)sender, args.HorizontalChange, args.VerticalChange);
+                size = new Gardano.Size(
+                    size.Width + (long)(double.IsNaN(this.ChangeWidth) ? 0 : this.ChangeWidth),
+                    size.Height + (long)(double.IsNaN(this.ChangeHeight) ? 0 : this.ChangeHeight));
                 this.ChangeWidth = double.NaN;
                 this.ChangeHeight = double.NaN;
                 var layer = AdornerLayer.GetAdornerLayer(this.AdornedElement);
