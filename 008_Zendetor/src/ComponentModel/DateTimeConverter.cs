@@ -19,7 +19,7 @@ namespace Zendetor.ComponentModel
         }
         public override bool CanConvertTo(ITypeDescriptorContext context, Type type)
         {
-            return ((type == typeof(DateTime)) || base.CanConvertTo(context, type));
+            return ((type == typeof(String)) || base.CanConvertTo(context, type));
         }
 
         public override Object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, Object value)

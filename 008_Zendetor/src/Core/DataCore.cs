@@ -90,7 +90,7 @@ namespace Zendetor.Core
 
         /// <summary>
         /// Picks the connection string named after the current culture's two-letter language,
-        /// falling back to "en" when the language can't be read.
+        /// falling back to "en" when the language can't be read or has none.
         /// </summary>
         public DataCore()
         {
@@ -98,9 +98,9 @@ namespace Zendetor.Core
             string language = Thread.CurrentThread
                 .With(x => x.CurrentCulture)
                 .With(x => x.TwoLetterISOLanguageName);
-            ConnectionStringSettings connectionString = ConfigurationManager.ConnectionStrings[language ?? @"en"];
+            ConnectionStringSettings connectionString = ConfigurationManager.ConnectionStrings[language ?? @"en"] ?? ConfigurationManager.ConnectionStrings[@"en"];
 
-            // With no matching connection string, _dataContext stays null and every later cache
+            // With no "en" connection string either, _dataContext stays null and every later cache
             // miss or Dispose call will throw.
             if (connectionString == null)
                 return;

@@ -56,6 +56,7 @@ namespace Zendetor.Core
                             continue;
 
                         copy.Save(global::Gardano.Business.Product.TextureHelper.ParsePathTexture(texture), System.Drawing.Imaging.ImageFormat.Jpeg);
+                        copy.Dispose();
                     }
                     finally
                     {

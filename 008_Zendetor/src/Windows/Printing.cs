@@ -46,6 +46,13 @@ namespace Zendetor.Windows
                 throw new ArgumentNullException("elements");
             }
 
+            // Nothing to print (an empty items control, or a parameter of another type) asks
+            // nothing of the user.
+            if (!elements.Any())
+            {
+                return;
+            }
+
             var printDialog = new PrintDialog { UserPageRangeEnabled = true };
             
 
@@ -101,10 +108,11 @@ namespace Zendetor.Windows
             var canvasCapabilities = printDialog.PrintQueue.GetPrintCapabilities(printDialog.PrintTicket);
             
             var scale = 1.0;
-            // One scale serves all pages. It is taken from the smallest bitmap width and height
-            // plus the printable origin. Example: bitmaps 200×100 and 300×150 with origin 20×20
-            // give 220×120. An extent of 700×1000 then gives min(3.18, 8.33), a scale of 3.18.
-            var size = new Size(bitmaps.Min(action => action.Width), bitmaps.Min(action => action.Height));
+            // One scale serves all pages, so that the largest fits. It is taken from the largest
+            // bitmap width and height plus the printable origin. Example: bitmaps 200×100 and
+            // 300×150 with origin 20×20 give 320×170. An extent of 700×1000 then gives min(2.19,
+            // 5.88), a scale of 2.19.
+            var size = new Size(bitmaps.Max(action => action.Width), bitmaps.Max(action => action.Height));
 
             size = new Size(size.Width + canvasCapabilities.PageImageableArea.OriginWidth,
                             size.Height + canvasCapabilities.PageImageableArea.OriginHeight);
@@ -190,8 +198,8 @@ namespace Zendetor.Windows
         }
 
         /// <summary>
-        /// ContainerFromIndex returns null for items without a generated container, so the
-        /// collection can yield null entries.
+        /// ContainerFromIndex returns null for items without a generated container (not scrolled
+        /// into view in a virtualizing panel); those items are passed over.
         /// </summary>
         internal static class Helper
         {
@@ -213,7 +221,12 @@ namespace Zendetor.Windows
                 {
                     for (var i = 0; i < items.Items.Count; i++)
                     {
-                        yield return items.ItemContainerGenerator.ContainerFromIndex(i) as FrameworkElement;
+                        var container = items.ItemContainerGenerator.ContainerFromIndex(i) as FrameworkElement;
+
+                        if (container != null)
+                        {
+                            yield return container;
+                        }
                     }
                 }
             }

@@ -20,6 +20,15 @@ namespace Zendetor.Tests.Application
                 Assert.Null(core.ProductGet(Guid.NewGuid()));
                 Assert.Equal(7, core.GroupJoinGetArray().Count);
             }
+
+            // A language with no connection string of its own reads the English one.
+            using (var database = new Database())
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de");
+                using (var core = new DataCore())
+                    Assert.Equal("Стекло прозрачное", core.NameGet(new Guid("00000002-00dd-0000-54af-1a4e219f781e")));
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en");
+            }
         }
     }
 }

@@ -6,15 +6,19 @@ namespace Zendetor.Business.Product
     public static class TextureHelper
     {
         /// <summary>
+        /// One generator for every call: a new Random is seeded from the clock, so calls close
+        /// together in time would yield the same bytes.
+        /// </summary>
+        private static readonly Random Generator = new Random();
+
+        /// <summary>
         /// Builds a texture identifier shaped like those in ProductHelper.Texture: first field 2,
         /// then the form and paint values, then eight random bytes.
         /// </summary>
         public static Guid TextureNew(Form form, Glass paint)
         {
             Byte[] b = new Byte[8];
-            // A new Random is seeded from the clock, so calls close together in time can yield the
-            // same bytes.
-            Random rnd = new Random();
+            Random rnd = Generator;
             for (int i = 0; i < 8; i++)
             {
                 // Next(0, 255) excludes 255, so each byte ranges from 0 to 254.

@@ -71,7 +71,9 @@ namespace Zendetor.ViewModels.Help
             // Starting a file path opens it with the program Windows associates with its
             // extension.
             ProcessStartInfo startinfo = new ProcessStartInfo(path);
-            Process.Start(startinfo);
+            Process process = Process.Start(startinfo);
+            if (process != null)
+                process.Dispose();
         }
 
         #endregion AssemblyCommand

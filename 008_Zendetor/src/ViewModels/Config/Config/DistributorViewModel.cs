@@ -176,16 +176,11 @@ namespace Zendetor.ViewModels.Config.Config
         /// </summary>
         public void SaveExecute(object parameter)
         {
-            try
-            {
-                // The wait cursor is disposed when the save returns or throws.
-                using (new WaitCursor())
-                    ConfigCore.Distributor(this._distributor);
-            }
-
-            catch
-            {
-            }
+            // The wait cursor is disposed when the save returns or throws. A failure is not
+            // swallowed: the program's handler of unhandled errors shows its message, and the
+            // form keeps what was typed.
+            using (new WaitCursor())
+                ConfigCore.Distributor(this._distributor);
         }
 
         /// <summary>

@@ -29,7 +29,8 @@ namespace Zendetor.ViewModelsConverters.Designer.Property
                                      item.Profil == ProductHelper.Group.ProfileSimple10 ? "/Zendetor;component/Statics/Products/UpperHorizontalProfileSimple10.png" : string.Empty;
 
             // The URI is relative pack syntax, so RelativeOrAbsolute is required; an unmatched
-            // profile reaches this line with an empty path.
+            // profile, with an empty path, yields no image.
+            if (uri.Length == 0) { return null; }
             return new BitmapImage(new Uri(uri, UriKind.RelativeOrAbsolute));
         }
         object IValueConverter.ConvertBack(object value, Type type, object parameter, System.Globalization.CultureInfo culture)

@@ -33,13 +33,19 @@ namespace Zendetor.Windows.Interactivity.TextBox
             set { SetValue(TextBoxNullableBehavior.PromptTemplateProperty,value); }
         }
 
+        /// <summary>
+        /// The Loaded handler, kept so that detaching can remove it.
+        /// </summary>
+        private RoutedEventHandler _loaded;
+
         protected override void OnAttached()
         {
             base.OnAttached();
 
             // The adorner layer is found by walking up the visual tree, so the lookup waits for
-            // Loaded. Each Loaded that passes the check adds another PromptAdorner.
-            this.AssociatedObject.Loaded+=(sender,args) =>
+            // Loaded. A Loaded that passes the check adds a PromptAdorner unless the box has one
+            // already (it is loaded again, e.g. by switching tabs).
+            this.AssociatedObject.Loaded+=this._loaded=(sender,args) =>
                                               {
                                                   // Loaded can be raised after the box has left the
                                                   // tree again. The IsLoaded check keeps an adorner
@@ -53,7 +59,7 @@ namespace Zendetor.Windows.Interactivity.TextBox
 
                                                   // Without an adorner layer above the box, no prompt
                                                   // is shown and nothing is retried.
-                                                  if(adornerLayer!=null)
+                                                  if(adornerLayer!=null && !(adornerLayer.GetAdorners(this.AssociatedObject) ?? new Adorner[0]).OfType<PromptAdorner>().Any())
                                                   {
                                                       var promptAdorner=new PromptAdorner(this.AssociatedObject);
                                                       // A one-way binding, not a copied value, lets later
@@ -70,12 +76,15 @@ namespace Zendetor.Windows.Interactivity.TextBox
         {
             base.OnDetaching();
 
+            this.AssociatedObject.Loaded-=this._loaded;
+
             var adornerLayer=AdornerLayer.GetAdornerLayer(this.AssociatedObject);
 
             if(adornerLayer!=null)
             {
-                // Only PromptAdorner instances are removed, so other adorners on the box stay.
-                foreach(var adorner in adornerLayer.GetAdorners(this.AssociatedObject).OfType<PromptAdorner>())
+                // Only PromptAdorner instances are removed, so other adorners on the box stay; a
+                // box without adorners has none to remove.
+                foreach(var adorner in (adornerLayer.GetAdorners(this.AssociatedObject) ?? new Adorner[0]).OfType<PromptAdorner>())
                 {
                     adornerLayer.Remove(adorner);
                 }
@@ -105,8 +114,8 @@ namespace Zendetor.Windows.Interactivity.TextBox
                     throw new ArgumentNullException("textbox");
                 }
 
-                // Visibility changes only on TextChanged. Until the first change the prompt keeps
-                // its default visibility, whatever text the box already holds.
+                // Visibility follows TextChanged from the text the box holds now, while the prompt is
+                // in an adorner layer.
                 textbox.TextChanged+=this.AdornerElementTextChanged;
 
                 var control=new Control();
@@ -118,6 +127,22 @@ namespace Zendetor.Windows.Interactivity.TextBox
 
                 // Clicks pass through the prompt to the text box beneath it.
                 this.IsHitTestVisible=false;
+
+                this.AdornerElementTextChanged(textbox,null);
+            }
+
+            /// <summary>
+            /// A prompt taken out of its layer (on detach, or by the layer once the box has left
+            /// the tree) stops following the text.
+            /// </summary>
+            protected override void OnVisualParentChanged(DependencyObject oldParent)
+            {
+                base.OnVisualParentChanged(oldParent);
+
+                if(this.VisualParent==null)
+                {
+                    ((System.Windows.Controls.TextBox)this.AdornedElement).TextChanged-=this.AdornerElementTextChanged;
+                }
             }
 
             public ControlTemplate PromptTemplate

@@ -36,6 +36,13 @@ namespace Zendetor.Windows.Interactivity.TextBox
             this.AssociatedObject.PreviewKeyDown+=this.AssociatedObjectPreviewKeyDown;
         }
 
+        protected override void OnDetaching()
+        {
+            base.OnDetaching();
+
+            this.AssociatedObject.PreviewKeyDown-=this.AssociatedObjectPreviewKeyDown;
+        }
+
         private void AssociatedObjectPreviewKeyDown(object sender,KeyEventArgs args)
         {
             if(this.Key!=args.Key)

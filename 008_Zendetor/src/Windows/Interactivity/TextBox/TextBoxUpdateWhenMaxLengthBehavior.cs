@@ -22,6 +22,13 @@ namespace Zendetor.Windows.Interactivity.TextBox
             this.AssociatedObject.TextChanged+=this.AssociatedObjectTextChanged;
         }
 
+        protected override void OnDetaching()
+        {
+            base.OnDetaching();
+
+            this.AssociatedObject.TextChanged-=this.AssociatedObjectTextChanged;
+        }
+
         private void AssociatedObjectTextChanged(object sender, TextChangedEventArgs args)
         {
             // A MaxLength of 0 means no limit in WPF, and then only empty text matches. Text set

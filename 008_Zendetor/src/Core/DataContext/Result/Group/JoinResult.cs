@@ -114,7 +114,7 @@ namespace Zendetor.Core.DataContext.Result.Group
         /// <summary>
         /// Nullable because of the left join to group_profile_sizecut.
         /// </summary>
-        [System.Data.Linq.Mapping.Column            (Name="Form", DbType="tinyint NOT NULL", CanBeNull=false)]
+        [System.Data.Linq.Mapping.Column            (Name="Form", DbType="tinyint NULL", CanBeNull=true)]
         public override byte?                   Form
         {
             get;
@@ -122,7 +122,7 @@ namespace Zendetor.Core.DataContext.Result.Group
         }
 
 
-        [System.Data.Linq.Mapping.Column            (Name="SizeCut", DbType="int NOT NULL", CanBeNull=false)]
+        [System.Data.Linq.Mapping.Column            (Name="SizeCut", DbType="int NULL", CanBeNull=true)]
         public override int?                    SizeCut
         {
             get;
