@@ -89,9 +89,10 @@ namespace Framework.Core
 								IEnumerable<object> inners = _enumerable.Cast<object>();
 								for (int index = 0; index < inners.Count(); index++)
 								{
-									if (inners.ElementAt(index) == null)
+									var inner = inners.ElementAt(index);
+									if (inner == null)
 										continue;
-									var temp = Validate(inners.ElementAt(index));
+									var temp = Validate(inner);
 									errors.AddRange(temp);
 								}
 							}
