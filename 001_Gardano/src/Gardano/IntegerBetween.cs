@@ -45,29 +45,26 @@ namespace Gardano
         /// <returns>-1 if smaller then lower, 1 if larger then upper, else 0.</returns>
         public int CompareTo(long test)
         {
-            int i = 0;
-            long local;
+            int result = 0;
             // A missing bound is open on that side: with neither Min nor Max set, every value
             // compares as 0.
             if (Min.HasValue)
             {
-                local = Min.Value;
-                if (local > test)
+                if (Min.Value > test)
                 {
-                    i = -1;
+                    result = -1;
                 }
             }
             // Max is checked last, so if Min is greater than Max and the test lies outside both,
             // the result is 1.
             if (Max.HasValue)
             {
-                local = Max.Value;
-                if (local < test)
+                if (Max.Value < test)
                 {
-                    i = 1;
+                    result = 1;
                 }
             }
-            return i;
+            return result;
         }
     }
 }

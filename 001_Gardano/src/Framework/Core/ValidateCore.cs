@@ -31,10 +31,8 @@ namespace Framework.Core
 		{
 			// Runs the full object validation, then returns the first error naming the column, or
 			// null.
-			var result = Validate(instance).FirstOrDefault(actionA =>
-				actionA.Members.Any(actionB => column == actionB));
-
-			return result;
+			return Validate(instance).FirstOrDefault(error =>
+				error.Members.Any(member => column == member));
 		}
 
 		/// <summary>
@@ -92,8 +90,7 @@ namespace Framework.Core
 									var inner = inners.ElementAt(index);
 									if (inner == null)
 										continue;
-									var temp = Validate(inner);
-									errors.AddRange(temp);
+									errors.AddRange(Validate(inner));
 								}
 							}
 							// [Extended]

@@ -10,14 +10,14 @@ namespace Framework.IO
             // Reads in 16 KB chunks from the current position until Read returns 0; the source
             // stream is neither rewound nor closed.
             var _buffor = new byte[16 * 1024];
-            using( var _mtream = new MemoryStream() )
+            using( var _stream = new MemoryStream() )
             {
                 int _read = 0;
                 while( ( _read = stream.Read( _buffor, 0, _buffor.Length ) ) > 0 )
                 {
-                    _mtream.Write( _buffor, 0, _read );
+                    _stream.Write( _buffor, 0, _read );
                 }
-                output = _mtream.ToArray();
+                output = _stream.ToArray();
             }
         }
 

@@ -34,9 +34,9 @@ namespace Gardano.ComponentModel
 				{
 					// Two properties with the same index make Dictionary.Add throw, so indexes
 					// must be unique per model.
-					var obj = attribute as BaseColumnBinderAttribute<Key>;
-					if (obj != null)
-						dictionary.Add(obj.Index, descriptor);
+					var binder = attribute as BaseColumnBinderAttribute<Key>;
+					if (binder != null)
+						dictionary.Add(binder.Index, descriptor);
 				}
 			}
 		}

@@ -179,40 +179,39 @@ namespace Gardano.Data
 		/// <returns>Obiekt odpowiedzi po wywołaniu</returns>
 		object CommandMappingExecute(MethodInfo method)
 		{
-			Type mtype = null;
-			mtype = method.ReturnType;
+			Type genericType = method.ReturnType;
 			// Walks up the base types to the first generic type; its first type argument is the
 			// element type of each row.
-			while (mtype != null && !mtype.IsGenericType)
-				mtype = mtype.BaseType;
+			while (genericType != null && !genericType.IsGenericType)
+				genericType = genericType.BaseType;
 
-			if (mtype == null)
+			if (genericType == null)
 				throw new Exception();
 
-			Type ok1 = mtype.GetGenericArguments().FirstOrDefault();
+			Type elementType = genericType.GetGenericArguments().FirstOrDefault();
 			// The return type must implement non-generic IEnumerable and be constructible as an
 			// IList.
-			var ok2 = (from type in method.ReturnType.GetInterfaces() where type == typeof(IEnumerable) select type);
-			if (ok1 == null || ok2.Count() == 0)
+			var enumerables = (from type in method.ReturnType.GetInterfaces() where type == typeof(IEnumerable) select type);
+			if (elementType == null || enumerables.Count() == 0)
 				throw new Exception();
 
 			command.Connection = _connection;
 
-			object[] resutls;
+			object[] results;
 			IList list;
 			// Rows are bound by column name through DatareaderColumnBinderAttribute on the element
 			// type.
 			using (IDataReader reader = command.ExecuteReader())
 			{
-				var _reader = new DatareaderModelBinder(ok1);
-				resutls = _reader.Deserialize(reader);
+				var binder = new DatareaderModelBinder(elementType);
+				results = binder.Deserialize(reader);
 				list = Activator.CreateInstance(method.ReturnType) as IList;
 
 				if (list == null)
 					throw new Exception();
 
-				foreach (object o in resutls)
-					list.Add(o);
+				foreach (object result in results)
+					list.Add(result);
 			}
 			return list;
 		}

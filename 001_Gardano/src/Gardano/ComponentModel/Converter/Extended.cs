@@ -26,23 +26,23 @@ namespace Gardano.ComponentModel.Converter
 				throw new InvalidCastException();
 
 			// wyznaczanie udostępnionych obiektów publicznych
-			var descriptor1 = TypeDescriptorHelper.Get(instance.GetType());
+			var source = TypeDescriptorHelper.Get(instance.GetType());
 
 			// kopiowanie obiektów
-			var i = Activator.CreateInstance(type);
+			var result = Activator.CreateInstance(type);
 			// Each value is read through the source type's property and written through the
 			// target type's property of the same name; one the target lacks is skipped.
-			var descriptor2 = TypeDescriptorHelper.Get(type).GetProperties();
-			foreach (PropertyDescriptor descriptor in descriptor1.GetProperties())
+			var targets = TypeDescriptorHelper.Get(type).GetProperties();
+			foreach (PropertyDescriptor descriptor in source.GetProperties())
 			{
 				// pomijanie właściwości tylko do odczytu
-				var target = descriptor2.Find(descriptor.Name, false);
+				var target = targets.Find(descriptor.Name, false);
 				if (target == null || target.IsReadOnly)
 					continue;
 
-				target.SetValue(i, descriptor.GetValue(instance));
+				target.SetValue(result, descriptor.GetValue(instance));
 			}
-			return i;
+			return result;
 		}
 	}
 }

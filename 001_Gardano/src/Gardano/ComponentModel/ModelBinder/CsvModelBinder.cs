@@ -54,24 +54,24 @@ namespace Gardano.ComponentModel.ModelBinder
 				try
 				{
 					// all columns
-					var cols = line.Split(new[] { Separator });
+					var columns = line.Split(new[] { Separator });
 					var instance = Activator.CreateInstance(Type);
 
-					for (int i = 0; i < cols.Length; i++)
+					for (int i = 0; i < columns.Length; i++)
 					{
 						// Columns that have no mapped property are ignored.
 						if (!dictionary.ContainsKey(i))
 							continue;
 
 						// set the column
-						var result = cols[i].ToString();
+						var field = columns[i];
 						// An empty field leaves the property at its default value.
-						if (String.IsNullOrEmpty(result))
+						if (String.IsNullOrEmpty(field))
 							continue;
 
 						// set one: column
 						Type type = Nullable.GetUnderlyingType(dictionary[i].PropertyType) ?? dictionary[i].PropertyType;
-						dictionary[i].SetValue(instance, TypeDescriptor.GetConverter(type).ConvertFrom(result));
+						dictionary[i].SetValue(instance, TypeDescriptor.GetConverter(type).ConvertFrom(field));
 					}
 					list.Add(instance);
 				}

@@ -27,24 +27,24 @@ namespace Gardano.ComponentModel.ModelBinder
 
 			// Reads values from the source object through its default indexer, one lookup per
 			// mapped key.
-			object obj = Activator.CreateInstance(Type);
-			var thistype = instance.GetType();
+			object model = Activator.CreateInstance(Type);
+			var sourceType = instance.GetType();
 
 			// Without a DefaultMemberAttribute the source has no indexer, so an empty instance is
 			// returned.
-			var attributes = thistype.GetCustomAttributes(typeof(DefaultMemberAttribute), true);
+			var attributes = sourceType.GetCustomAttributes(typeof(DefaultMemberAttribute), true);
 			var defaultmember = attributes.SingleOrDefault() as DefaultMemberAttribute;
 			if (defaultmember != null)
 			{
-				var collection = thistype.GetProperties().Where(test => test.Name == defaultmember.MemberName);
-				Func<object, PropertyInfo> func = (predicate) =>
+				var indexers = sourceType.GetProperties().Where(test => test.Name == defaultmember.MemberName);
+				Func<object, PropertyInfo> findIndexer = (index) =>
 				{
-					foreach (var item in collection)
+					foreach (var item in indexers)
 					{
 						var parameters = item.GetIndexParameters();
 						// Chooses the indexer overload whose single parameter type exactly equals
 						// the key's runtime type, for example string keys select this[string].
-						if (parameters.Length == 1 && parameters[0].ParameterType == predicate.GetType())
+						if (parameters.Length == 1 && parameters[0].ParameterType == index.GetType())
 						{
 							return item;
 						}
@@ -55,7 +55,7 @@ namespace Gardano.ComponentModel.ModelBinder
 				// ustawienia właściwości
 				foreach (var key in dictionary.Keys)
 				{
-					var property = func.Invoke(key);
+					var property = findIndexer(key);
 					if (property != null)
 					{
 						object value = property.GetValue(instance, new object[] { key });
@@ -69,12 +69,12 @@ namespace Gardano.ComponentModel.ModelBinder
 							if (!type.IsInstanceOfType(value))
 								value = converter.CanConvertFrom(value.GetType()) ? converter.ConvertFrom(value) : Convert.ChangeType(value, type);
 
-							dictionary[key].SetValue(obj, value);
+							dictionary[key].SetValue(model, value);
 						}
 					}
 				}
 			}
-			return obj;
+			return model;
 		}
 	}
 }
