@@ -28,7 +28,7 @@ namespace Gardano.Windows.Region
 
             // A single static map serves the whole application, so region names must be unique
             // across all presenters, not per window.
-            dictionary = new Dictionary<string, global::System.Windows.Controls.ContentPresenter>();
+            dictionary = new Dictionary<string, ContentPresenter>();
         }
 
         /// <summary>
