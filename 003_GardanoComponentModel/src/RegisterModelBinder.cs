@@ -55,10 +55,10 @@ namespace Gardano.ComponentModel
             // Requires a public parameterless constructor on the model type.
             var instance = Activator.CreateInstance(this.Type);     //戻り値のモデルを作成します。
             
-            var current_user = Registry.CurrentUser;
+            var currentUser = Registry.CurrentUser;
             // Read-only open is enough here; a missing subkey is created so a first load returns
             // the default-constructed model rather than failing.
-            using (var subKey = current_user.OpenSubKey(this.name) ?? current_user.CreateSubKey(this.name))
+            using (var subKey = currentUser.OpenSubKey(this.name) ?? currentUser.CreateSubKey(this.name))
             {
                 //プロパティ層をループ処理を開始します。
                 foreach (var key in dictionary.Keys)
@@ -67,15 +67,15 @@ namespace Gardano.ComponentModel
                     {
                         // A value absent from the registry leaves the property at its constructor
                         // default.
-                        var __value = subKey.GetValue(key);
-                        if (__value != null)
+                        var value = subKey.GetValue(key);
+                        if (value != null)
                         {
                             // Nullable properties are converted via their underlying type, e.g.
                             // int? uses the Int32 converter, since no converter turns text into a
                             // Nullable directly.
-                            var t = Nullable.GetUnderlyingType(dictionary[key].PropertyType);
-                            if (t == null) { t = dictionary[key].PropertyType; }
-                            dictionary[key].SetValue(instance, TypeDescriptor.GetConverter(t).ConvertFrom(__value));  //値を設定します。
+                            var type = Nullable.GetUnderlyingType(dictionary[key].PropertyType);
+                            if (type == null) { type = dictionary[key].PropertyType; }
+                            dictionary[key].SetValue(instance, TypeDescriptor.GetConverter(type).ConvertFrom(value));  //値を設定します。
                         }
                     }
                 }
@@ -88,25 +88,25 @@ namespace Gardano.ComponentModel
         {
             if (instance == null) { throw new ArgumentNullException("instance"); }
 
-            var current_user = Registry.CurrentUser;
+            var currentUser = Registry.CurrentUser;
             // Opened writable because SetValue on a read-only key throws; CreateSubKey returns a
             // writable key when the subkey is missing.
-            using (var subKey = current_user.OpenSubKey(this.name, true) ?? current_user.CreateSubKey(this.name))
+            using (var subKey = currentUser.OpenSubKey(this.name, true) ?? currentUser.CreateSubKey(this.name))
             {
                 //すべてのプロパティ要素に対して
                 foreach (var key in dictionary.Keys)
                 {
-                    var __value = dictionary[key].GetValue(instance);       //値を取得する。
+                    var value = dictionary[key].GetValue(instance);       //値を取得する。
                     // Null values are skipped, so an existing registry value is kept rather than
                     // cleared.
-                    if (__value != null)
+                    if (value != null)
                     {
-                        var t = Nullable.GetUnderlyingType(dictionary[key].PropertyType);
-                        if (t == null) { t = dictionary[key].PropertyType; }
+                        var type = Nullable.GetUnderlyingType(dictionary[key].PropertyType);
+                        if (type == null) { type = dictionary[key].PropertyType; }
                         // Values are stored as strings, so loading relies on the same converter
                         // reading that text back.
-                        __value = TypeDescriptor.GetConverter(t).ConvertTo(__value, typeof(string));
-                        subKey.SetValue(key, __value);                      //レジストリに設定します。
+                        value = TypeDescriptor.GetConverter(type).ConvertTo(value, typeof(string));
+                        subKey.SetValue(key, value);                      //レジストリに設定します。
                     }
                 }
             }
