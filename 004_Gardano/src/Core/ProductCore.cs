@@ -82,8 +82,8 @@ namespace Gardano.Core
 
             // Falls back to colour 0 when the project has no colour. Profile then matches only
             // stock whose colour is 0 or unset.
-            var color1 = this._project.Properties["Color"] == null ? (byte)0 : ColorHelper.Parse((short)this._project.Properties["Color"]);
-            var productsCollection = Profile(elements, color1).Concat(Accessory(elements)).Concat(Texture(elements));
+            var color = this._project.Properties["Color"] == null ? (byte)0 : ColorHelper.Parse((short)this._project.Properties["Color"]);
+            var productsCollection = Profile(elements, color).Concat(Accessory(elements)).Concat(Texture(elements));
 
             foreach (var product in productsCollection)
             {
@@ -126,8 +126,7 @@ namespace Gardano.Core
             {
                 // Both lists get code, name and prices from the database. Products not found in
                 // the database keep those fields unset.
-                var products1 = this.ToPricing.Concat(this.ToShopping);
-                foreach (var product in products1)
+                foreach (var product in this.ToPricing.Concat(this.ToShopping))
                 {
                     Gardano.Models.Dictionary.ProductModel dataProduct = data.ProductGet(product.Product);
                     if (dataProduct != null)

@@ -280,8 +280,8 @@ namespace Gardano.Core
             // panels. Other dividers leave the panels as they are.
             IEnumerable<ProfilModel> profiles = door.Profiles.Where(split => datacontext.JoinGroupGet(split.Product).Type == Join.Cutting100);
             PointCollection dbyaxis = Points.Sheath(from action in door.Forms
-                                                    from action2 in action.Points
-                                                    select action2);
+                                                    from point in action.Points
+                                                    select point);
             PointCollection nbzaxis = new PointCollection();
             foreach (Straight straight in from action in profiles
                                           select action.Straight)
@@ -323,45 +323,45 @@ namespace Gardano.Core
                 FormModel plate = plates[i];
                 decimal[] common = new decimal[door.Forms.Count];
                 decimal[] exact = new decimal[door.Forms.Count];
-                for (int j2 = 0; j2 < door.Forms.Count; j2++)
+                for (int j = 0; j < door.Forms.Count; j++)
                 {
-                    FormModel form = door.Forms[j2];
-                    common[j2] = Points.Common(plate.Points, form.Points);
+                    FormModel form = door.Forms[j];
+                    common[j] = Points.Common(plate.Points, form.Points);
                     // The overlap is multiplied by the number of corners the panel shares exactly
                     // with the old form, so a panel that shares corners with a form scores higher
                     // for it.
-                    exact[j2] = common[j2] * plate.Points.Count(actionA => form.Points.Any(actionB => actionA == actionB));
+                    exact[j] = common[j] * plate.Points.Count(actionA => form.Points.Any(actionB => actionA == actionB));
                 }
                 int mordinal = -1;
                 int ordinal = -1;
-                for (int j2 = 0; j2 < door.Forms.Count; j2++)
+                for (int j = 0; j < door.Forms.Count; j++)
                 {
-                    if (common[j2] > 0)
+                    if (common[j] > 0)
                     {
-                        if (mordinal == -1 || common[mordinal] < common[j2])
+                        if (mordinal == -1 || common[mordinal] < common[j])
                         {
-                            mordinal = j2;
+                            mordinal = j;
                         }
                     }
-                    if (exact[j2] > 0)
+                    if (exact[j] > 0)
                     {
-                        if (ordinal == -1 || exact[ordinal] < exact[j2])
+                        if (ordinal == -1 || exact[ordinal] < exact[j])
                         {
-                            ordinal = j2;
+                            ordinal = j;
                         }
                     }
                 }
                 // Falls back to form 0 when no old form overlaps, which needs at least one old
                 // form to exist. An Orientation of 0 is mapped to Vertical.
                 int selected = ordinal != -1 ? ordinal : mordinal != -1 ? mordinal : 0;
-                FormModel form1 = door.Forms[selected];
-                if (form1 != null)
+                FormModel source = door.Forms[selected];
+                if (source != null)
                 {
-                    plate.Product = form1.Product;
+                    plate.Product = source.Product;
                 }
-                if (form1 != null)
+                if (source != null)
                 {
-                    plate.Orientation = (byte)form1.Orientation == 0 ? Orientation.Vertical : form1.Orientation;
+                    plate.Orientation = source.Orientation == 0 ? Orientation.Vertical : source.Orientation;
                 }
             }
             // The old forms are replaced as a whole. The frame is then refreshed from the project
@@ -421,7 +421,7 @@ namespace Gardano.Core
             }
             // Copies the outline of every glass form, so that glass panels touching each other can
             // be grouped.
-            FormModelCollection collection1 = new FormModelCollection();
+            FormModelCollection glasses = new FormModelCollection();
             foreach (var glass in from action in door.Forms
                                   where ProductHelper.ParseForm(action.Product) == Form.Glass
                                   select action)
@@ -434,10 +434,10 @@ namespace Gardano.Core
                 {
                     result.Points.Add(point);
                 }
-                collection1.Add(result);
+                glasses.Add(result);
             }
-            FormModelCollection collection2 = new FormModelCollection();
-            foreach (FormModel plateA in collection1)
+            FormModelCollection groups = new FormModelCollection();
+            foreach (FormModel plateA in glasses)
             {
                 FormModelCollection family = new FormModelCollection { plateA };
                 bool done;
@@ -447,14 +447,14 @@ namespace Gardano.Core
                 do
                 {
                     done = true;
-                    foreach (FormModel plateB in collection1)
+                    foreach (FormModel plateB in glasses)
                     {
                         bool exists = family.Any(action => action == plateB);
                         if (!exists)
                         {
                             IEnumerable<Point> points = from action in family
-                                                        from action2 in action.Points
-                                                        select action2;
+                                                        from point in action.Points
+                                                        select point;
                             int count = points.Count(actionA => plateB.Points.Any(actionB => actionA == actionB));
                             if (count >= 2)
                             {
@@ -465,12 +465,12 @@ namespace Gardano.Core
                     }
                 } while (!done);
                 IEnumerable<Point> pointsf = from action in family
-                                             from action2 in action.Points
-                                             select action2;
+                                             from point in action.Points
+                                             select point;
                 PointCollection test = Points.Sheath(pointsf);
                 // Groups found from different starting plates can be the same, so an outline
                 // already in the result is skipped.
-                if (!collection2.Any(action => action.Points.Equals(test)))
+                if (!groups.Any(action => action.Points.Equals(test)))
                 {
                     FormModel result = new FormModel
                     {
@@ -478,10 +478,10 @@ namespace Gardano.Core
                         Product = ProductHelper.Default.Plate12,
                         Points = test
                     };
-                    collection2.Add(result);
+                    groups.Add(result);
                 }
             }
-            return collection2;
+            return groups;
         }
 
         public Dictionary<Form, Thickness> FormDefinitionClippings()
@@ -551,8 +551,8 @@ namespace Gardano.Core
                 ProfilModel profile = door.Profiles.Single(matchA => profiles.Any(matchB => matchA == matchB));
                 Straight straight = profile.Straight;
                 PointCollection room = straight.RootPerAxis(from action in door.Forms
-                                                            from action2 in action.Points
-                                                            select action2);
+                                                            from point in action.Points
+                                                            select point);
                 Point free1 = room.ElementAt(0);
                 Point free2 = room.ElementAt(1);
                 if (i == 0)
@@ -584,8 +584,8 @@ namespace Gardano.Core
                 // door outline.
                 Straight current = push.Transform(new Point(-currentw, 0));
                 PointCollection focus = Points.Sheath(from action in door.Forms
-                                                      from action2 in action.Points
-                                                      select action2);
+                                                      from point in action.Points
+                                                      select point);
                 current = Straight.Clear(current, focus);
                 ProfilModel profile = door.Profiles.Single(matchA => profiles.Any(matchB => matchA == matchB));
                 IEnumerable<ProfilModel> others = from match in door.Profiles
@@ -716,14 +716,14 @@ namespace Gardano.Core
             int yb = 0;
             using (var datacontext = DataCore.Current)
             {
-                ProfileModel collection0 = door.Left != null ? datacontext.ProfilGroupGet(door.Left.Value) : null;
-                ProfileModel collection1 = door.Right != null ? datacontext.ProfilGroupGet(door.Right.Value) : null;
-                ProfileModel collection2 = door.Top != null ? datacontext.ProfilGroupGet(door.Top.Value) : null;
-                ProfileModel collection3 = door.Bottom != null ? datacontext.ProfilGroupGet(door.Bottom.Value) : null;
-                xa = collection0 != null && collection0.SizeVisible != null ? collection0.SizeVisible.Value : 0;
-                ya = collection1 != null && collection1.SizeVisible != null ? collection1.SizeVisible.Value : 0;
-                xb = collection2 != null && collection2.SizeVisible != null ? collection2.SizeVisible.Value : 0;
-                yb = collection3 != null && collection3.SizeVisible != null ? collection3.SizeVisible.Value : 0;
+                ProfileModel left = door.Left != null ? datacontext.ProfilGroupGet(door.Left.Value) : null;
+                ProfileModel right = door.Right != null ? datacontext.ProfilGroupGet(door.Right.Value) : null;
+                ProfileModel top = door.Top != null ? datacontext.ProfilGroupGet(door.Top.Value) : null;
+                ProfileModel bottom = door.Bottom != null ? datacontext.ProfilGroupGet(door.Bottom.Value) : null;
+                xa = left != null && left.SizeVisible != null ? left.SizeVisible.Value : 0;
+                ya = right != null && right.SizeVisible != null ? right.SizeVisible.Value : 0;
+                xb = top != null && top.SizeVisible != null ? top.SizeVisible.Value : 0;
+                yb = bottom != null && bottom.SizeVisible != null ? bottom.SizeVisible.Value : 0;
             }
             // The configured margins are widened by the visible size of the frame profiles on each
             // side. Xb comes from the top frame and ya from the right frame.
@@ -738,8 +738,8 @@ namespace Gardano.Core
         {
             Thickness[] disables = PreviewJoinDisablePosition(door);
             PointCollection collection = straight.RootPerAxis((from action in door.Forms
-                                                               from action2 in action.Points
-                                                               select action2));
+                                                               from point in action.Points
+                                                               select point));
             // Only a line that crosses the door outline in exactly two points can be placed.
             // Otherwise the line is left as it was and false is returned.
             if (collection.Count != 2)
@@ -928,46 +928,44 @@ namespace Gardano.Core
                     testA = testA & test;
                 }
             }
-            Collection<Guid> pmatch = new Collection<Guid>();
-            Collection<Guid> pmatch2 = new Collection<Guid>();
+            Collection<Guid> matches = new Collection<Guid>();
+            Collection<Guid> gluedMatches = new Collection<Guid>();
             using (DataCore datacontext = DataCore.Current)
             {
                 foreach (Guid item in available)
                 {
                     JoinModel joinModel = datacontext.JoinGroupGet(item);
                     IEnumerable<Form> fillings = joinModel.SizeCut == null ? new Form[0] : joinModel.SizeCut.Keys.Distinct();
-                    bool test1 = true;
-                    IEnumerable<Form> fillings2 = from filling in fillings
-                                                  where filling == testA
-                                                  select filling;
-                    test1 = fillings2.Count() != 0;
-                    bool test2 = true;
+                    IEnumerable<Form> fittingA = from filling in fillings
+                                                 where filling == testA
+                                                 select filling;
+                    bool fitsA = fittingA.Count() != 0;
+                    bool oneProduct = true;
                     // A glued profile is allowed only when every crossed form has the same
                     // product.
                     if (joinModel.Type == Join.Glued)
                     {
-                        var forms2 = forms.GroupBy(form => form.Product);
-                        test2 = forms2.Count() == 1;
+                        var products = forms.GroupBy(form => form.Product);
+                        oneProduct = products.Count() == 1;
                     }
-                    if (test1 && test2)
+                    if (fitsA && oneProduct)
                     {
-                        pmatch.Add(item);
+                        matches.Add(item);
                     }
-                    bool test3 = true;
 
-                    IEnumerable<Form> fillings3 = from filling in fillings
-                                                  where filling == testB
-                                                  select filling;
-                    test3 = fillings3.Count() != 0;
-                    if (test3 && joinModel.Type == Join.Glued)
+                    IEnumerable<Form> fittingB = from filling in fillings
+                                                 where filling == testB
+                                                 select filling;
+                    bool fitsB = fittingB.Count() != 0;
+                    if (fitsB && joinModel.Type == Join.Glued)
                     {
-                        pmatch2.Add(item);
+                        gluedMatches.Add(item);
                     }
                 }
             }
             // Profiles that pass both the filling check and the glue rule are preferred. When none
             // pass, glued profiles that fit the first filling kind are used.
-            available = (pmatch.Count() == 0 ? pmatch2 : pmatch).ToArray();
+            available = (matches.Count() == 0 ? gluedMatches : matches).ToArray();
             return available.Any(match => match == profil.Product);
         }
 
@@ -1051,9 +1049,9 @@ namespace Gardano.Core
                 {
                     // A crossing with another divider that lies inside the door bounds, edges
                     // included, rejects the line.
-                    bool validation1 = Comparable.Between(true, point.Value.X, xa, xb);
-                    bool validation2 = Comparable.Between(true, point.Value.Y, ya, yb);
-                    if (validation1 && validation2)
+                    bool insideX = Comparable.Between(true, point.Value.X, xa, xb);
+                    bool insideY = Comparable.Between(true, point.Value.Y, ya, yb);
+                    if (insideX && insideY)
                     {
                         return false;
                     }
@@ -1111,11 +1109,11 @@ namespace Gardano.Core
             Point storyB1 = storyB.Value.PointA;
             Point storyB2 = storyB.Value.PointB;
             var dbyaxisA = new Points(from action in doorA.Forms
-                                      from action2 in action.Points
-                                      select action2);
+                                      from point in action.Points
+                                      select point);
             var dbyaxisB = new Points(from action in doorB.Forms
-                                      from action2 in action.Points
-                                      select action2);
+                                      from point in action.Points
+                                      select point);
             Dock? dockA1 = dbyaxisA.PointDock(storyA1);
             Dock? dockA2 = dbyaxisA.PointDock(storyA2);
             Dock? dockB1 = dbyaxisB.PointDock(storyB1);

@@ -68,9 +68,9 @@ namespace Gardano.Resources {
         /// <summary>
         ///   Ищет локализованную строку, похожую на Пленка внутреннего заполнения гладкая 18-22 мм.
         /// </summary>
-        public static string NamePlanet18to22 {
+        public static string NamePlate18to22 {
             get {
-                return ResourceManager.GetString("NamePlanet18to22", resourceCulture);
+                return ResourceManager.GetString("NamePlate18to22", resourceCulture);
             }
         }
         

@@ -76,25 +76,25 @@ namespace Gardano.Business.Color
         public static Type RalOrWood(byte extra)
         {
             // Values 8 to 128 count as RAL.
-            bool flag = Comparable.Between(true, (IComparable)extra, new IComparable[]
+            bool isRal = Comparable.Between(true, extra, new IComparable[]
                 {
                     (byte)8,
                     (byte)128
                 });
             Type result;
-            if (flag)
+            if (isRal)
             {
                 result = Type.RAL;
             }
             else
             {
                 // Values 129 to 247 count as wood; 0 to 7 and 248 to 255 fall back to Anode.
-                bool flag2 = Comparable.Between(true, (IComparable)extra, new IComparable[]
+                bool isWood = Comparable.Between(true, extra, new IComparable[]
                 {
                     (byte)129,
                     (byte)247
                 });
-                if (flag2)
+                if (isWood)
                 {
                     result = Type.Wood;
                 }
@@ -109,8 +109,7 @@ namespace Gardano.Business.Color
         public static Type RalOrWood(short color)
         {
             byte extra = ColorHelper.ParseExtra(color);
-            Type result = ColorHelper.RalOrWood(extra);
-            return result;
+            return ColorHelper.RalOrWood(extra);
         }
     }
 }

@@ -48,8 +48,8 @@ namespace Gardano.Business.Project
 
         public static Orientation? OrientationForProfile(DoorModel door, ProfilModel profile)
         {
-            var nullable = ResolvePerModel.SectionForProfile(door, profile);
-            if (!nullable.HasValue)
+            var section = ResolvePerModel.SectionForProfile(door, profile);
+            if (!section.HasValue)
             {
                 return new Orientation?();
             }
@@ -58,11 +58,11 @@ namespace Gardano.Business.Project
             var points = Points.SheathAnd(from action in door.Forms
 										  from point in action.Points
 										  select point);
-            var nullable2 = points.PointDock(nullable.Value.PointA);
-            var nullable3 = points.PointDock(nullable.Value.PointB);
+            var dockA = points.PointDock(section.Value.PointA);
+            var dockB = points.PointDock(section.Value.PointB);
             // Reading Value assumes PointDock returns a dock for each end; a null result throws
             // here.
-            if (nullable2.Value == Dock.Right || nullable3.Value == Dock.Right || nullable2.Value == Dock.Left || nullable3.Value == Dock.Left)
+            if (dockA.Value == Dock.Right || dockB.Value == Dock.Right || dockA.Value == Dock.Left || dockB.Value == Dock.Left)
             {
                 return Orientation.Horizontal;
             }

@@ -12,8 +12,7 @@ namespace Gardano.Business.Property
     {
         public PropertyHelper(object[] properties)
         {
-            bool flag = properties == null;
-            if (flag)
+            if (properties == null)
             {
                 throw new ArgumentNullException("properties");
             }
@@ -31,9 +30,9 @@ namespace Gardano.Business.Property
                 foreach (var item in from instance in instances
                                      let collection = TypeDescriptor.GetProperties(instance.GetType())
                                      let enumerable = from PropertyDescriptor match in collection select match
-                                     let match2 = enumerable.SingleOrDefault(match => match.Name == name)
-                                     where match2 != null
-                                     select match2)
+                                     let property = enumerable.SingleOrDefault(match => match.Name == name)
+                                     where property != null
+                                     select property)
                 {
                     return item;
                 }
@@ -45,10 +44,9 @@ namespace Gardano.Business.Property
         {
             get
             {
-                PropertyDescriptor value = PropertyHelper.Helper.Property(this._properties, name);
-                bool flag = value == null;
+                PropertyDescriptor property = PropertyHelper.Helper.Property(this._properties, name);
                 object result;
-                if (flag)
+                if (property == null)
                 {
                     result = null;
                 }
@@ -57,36 +55,31 @@ namespace Gardano.Business.Property
                     // The owner is the object of the type that declares the property, or of a type
                     // derived from it; two such objects make Single throw.
                     object instance = (from match in this._properties
-                                       where value.ComponentType.IsInstanceOfType(match)
+                                       where property.ComponentType.IsInstanceOfType(match)
                                        select match).Single<object>();
-                    result = value.GetValue(instance);
+                    result = property.GetValue(instance);
                 }
                 return result;
             }
             set
             {
                 // Unchanged values are skipped so the setter is not called needlessly.
-                object obj = this[name];
-                bool flag = object.Equals(obj, value);
-                bool flag2 = !flag;
-                if (flag2)
+                if (!object.Equals(this[name], value))
                 {
-                    PropertyDescriptor value2 = PropertyHelper.Helper.Property(this._properties, name);
-                    bool flag3 = value2 == null;
-                    if (!flag3)
+                    PropertyDescriptor property = PropertyHelper.Helper.Property(this._properties, name);
+                    if (property != null)
                     {
                         object instance = (from match in this._properties
-                                           where value2.ComponentType.IsInstanceOfType(match)
+                                           where property.ComponentType.IsInstanceOfType(match)
                                            select match).Single<object>();
-                        TypeConverter converter = TypeDescriptor.GetConverter(value2.PropertyType);
+                        TypeConverter converter = TypeDescriptor.GetConverter(property.PropertyType);
                         // Only values the property can't hold go through the TypeConverter of the
                         // property, for example a string typed into a numeric field.
-                        bool flag4 = value != null && !value2.PropertyType.IsInstanceOfType(value);
-                        if (flag4)
+                        if (value != null && !property.PropertyType.IsInstanceOfType(value))
                         {
                             value = converter.ConvertFrom(value);
                         }
-                        value2.SetValue(instance, value);
+                        property.SetValue(instance, value);
                     }
                 }
             }

@@ -182,19 +182,18 @@ namespace Gardano.Core.Services
                         break;
                 }
 
-                var weight = weights;
                 // Single throws if the project allows none or more than one weight of the list.
-                action.Weight = weight.Single<Weight>(actionA => this._project.Weights.Any(actionB => actionB == actionA));
+                action.Weight = weights.Single<Weight>(actionA => this._project.Weights.Any(actionB => actionB == actionA));
 
                 door.Elements.Add(action);
             }
 
-            var model2 = ProjectCore.DoorSize(door.Door);
+            var doorSize = ProjectCore.DoorSize(door.Door);
 
             var border = door.Door.Thickness;
             // The inner rectangle of the door inside its border thickness bounds every profile.
             var pointA = new Point(border.Left, door.Door.Thickness.Top);
-            var pointB = new Point(model2.Width - door.Door.Thickness.Right, model2.Height - door.Door.Thickness.Bottom);
+            var pointB = new Point(doorSize.Width - door.Door.Thickness.Right, doorSize.Height - door.Door.Thickness.Bottom);
 
             foreach (var join in door.Door.Profiles)
             {
@@ -202,36 +201,34 @@ namespace Gardano.Core.Services
                 {
                     join.Section.ToStraight()
                 };
-                var collection2 = collection;
-
-                var @element = join.Size;
-                if (@element.HasValue)
+                var size = join.Size;
+                if (size.HasValue)
                 {
                     // For a profile with a size, two parallel lines are added at plus and minus
                     // that size, covering both faces.
-                    if (collection2[0].A != 0L)
+                    if (collection[0].A != 0L)
                     {
-                        if (collection2[0].B != 0L)
+                        if (collection[0].B != 0L)
                         {
-                            collection2.Add(collection2[0].PassTheLength(join.Size.Value));
-                            collection2.Add(collection2[0].PassTheLength(-join.Size.Value));
+                            collection.Add(collection[0].PassTheLength(join.Size.Value));
+                            collection.Add(collection[0].PassTheLength(-join.Size.Value));
                         }
                     }
                 }
 
                 var points = new PointCollection();
-                foreach (var line in collection2)
+                foreach (var line in collection)
                 {
                     // Each line is clipped to the inner rectangle; lines that do not cross it
                     // twice add nothing.
-                    var points2 = line.RootPerAxis(new Point[]
+                    var crossings = line.RootPerAxis(new Point[]
                     {
                         pointA,
                         pointB
                     });
-                    if (points2.Count == 2)
+                    if (crossings.Count == 2)
                     {
-                        foreach (var point in points2)
+                        foreach (var point in crossings)
                         {
                             points.Add(point);
                         }
@@ -242,22 +239,22 @@ namespace Gardano.Core.Services
                                  from p2 in points
                                  select new Section(p1, p2);
 
-                long num = 0L;
+                long length = 0L;
                 // No clipped points leave the length at zero instead of calling Max on an empty
                 // set.
                 if (points.Count != 0)
                 {
-                    num = enumerable.Max((Section action) => (long)action.Length());
+                    length = enumerable.Max((Section action) => (long)action.Length());
                 }
-                num = Gardano.Math.ToInteger(num);
+                length = Gardano.Math.ToInteger(length);
 
-                var action2 = new ViewModels.Designer.Assembly.ProfilViewModel
+                var element = new ViewModels.Designer.Assembly.ProfilViewModel
                 {
-                    Size = num,
+                    Size = length,
                     Product = join.Product,
                     Profil = join.Profil
                 };
-                door.Elements.Add(action2);
+                door.Elements.Add(element);
             }
         }
 

@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Data;
 
 using Gardano.Models;
+using Gardano.Resources;
 
 namespace Gardano.ViewModelsConverters.Weight
 {
@@ -21,41 +22,39 @@ namespace Gardano.ViewModelsConverters.Weight
             {
                 case Models.Weight.Glass40:
                     {
-                        return (global::Gardano.Resources.WeightResource.NameGlass40);
+                        return (WeightResource.NameGlass40);
                     }
                 case Models.Weight.Glass45:
                     {
-                        return (global::Gardano.Resources.WeightResource.NameGlass45);
+                        return (WeightResource.NameGlass45);
                     }
                 case Models.Weight.Plate10:
                     {
-                        return (global::Gardano.Resources.WeightResource.NamePlate10);
+                        return (WeightResource.NamePlate10);
                     }
                 case Models.Weight.Plate12:
                     {
-                        return (global::Gardano.Resources.WeightResource.NamePlate12);
+                        return (WeightResource.NamePlate12);
                     }
                 case Models.Weight.Plate16:
                     {
-                        return (global::Gardano.Resources.WeightResource.NamePlate16);
+                        return (WeightResource.NamePlate16);
                     }
                 case Models.Weight.Plate18:
                     {
-                        return (global::Gardano.Resources.WeightResource.NamePlate18);
+                        return (WeightResource.NamePlate18);
                     }
                 case Models.Weight.Plate18and16:
                     {
-                        return (global::Gardano.Resources.WeightResource.NamePlate18and16);
+                        return (WeightResource.NamePlate18and16);
                     }
                 case Models.Weight.Plate18to40:
                     {
-                        return (global::Gardano.Resources.WeightResource.NamePlate18to40);
+                        return (WeightResource.NamePlate18to40);
                     }
-                // Plate18to22 takes the resource named NamePlanet18to22, so both names must stay
-                // paired with this case.
                 case Models.Weight.Plate18to22:
                     {
-                        return (global::Gardano.Resources.WeightResource.NamePlanet18to22);
+                        return (WeightResource.NamePlate18to22);
                     }
                 // Any weight without a case shows an empty label, so a new weight value needs its
                 // own case and resource string.

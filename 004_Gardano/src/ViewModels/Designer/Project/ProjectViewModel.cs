@@ -247,16 +247,16 @@ namespace Gardano.ViewModels.Designer.Project
             // enable it and the first byte to equal ColorHelper.Silver. The parameter must be a
             // boxed short, or the cast throws.
             byte[] type = BitConverter.GetBytes((short)parameter);
-            bool t1 = _service.ColorsDefinitionAvailable().Any(match => match == type[0]);
+            bool available = _service.ColorsDefinitionAvailable().Any(match => match == type[0]);
             ColorHelper.Type target = ColorHelper.RalOrWood(type[1]);
-            bool t2 = false;
+            bool allowed = false;
             if (target == ColorHelper.Type.Anode)
-                t2 = true;
+                allowed = true;
             else if (_service.ColorDefinitionUseWood() && target == ColorHelper.Type.Wood)
-                t2 = true;
+                allowed = true;
             else if (_service.ColorDefinitionUseRAL() && target == ColorHelper.Type.RAL && type[0] == ColorHelper.Silver)
-                t2 = true;
-            return t1 && t2;
+                allowed = true;
+            return available && allowed;
         }
 
         #endregion
@@ -838,8 +838,7 @@ namespace Gardano.ViewModels.Designer.Project
             // a CompareTo of -1 snaps it to Min and 1 snaps it to Max. For example, with a range
             // of 400 to 1200, entering 1500 gives 1200. The clamped value raises this change
             // again, which applies it; applying it twice would clear the warnings of the first.
-            bool action1 = this._doors.All(action => action.Width != null);
-            if (action1)
+            if (this._doors.All(action => action.Width != null))
                 viewmodel.Width = null;
             else
             {
@@ -948,14 +947,14 @@ namespace Gardano.ViewModels.Designer.Project
                 throw new ArgumentNullException("input");
             input.Forms.Clear();
             long horizontal = this._service.DoorsPreWeight(null)[this.Doors.IndexOf(input)];
-            var forms1 = _project.Doors.SelectMany(action => action.Forms);
+            var projectForms = _project.Doors.SelectMany(action => action.Forms);
             // The index moves on only when an item is kept, so RemoveAt never skips the next
             // entry. Forms whose models are no longer in any door are dropped from the shared
             // list.
             for (int offset = 0; offset < this._forms.Count(); )
             {
                 FormModel form = this._forms[offset];
-                if (forms1.Any(match => match == form))
+                if (projectForms.Any(match => match == form))
                     offset++;
                 else
                     this._forms.RemoveAt(offset);
@@ -1228,22 +1227,20 @@ namespace Gardano.ViewModels.Designer.Project
             if (viewmodel == null)
                 throw new ArgumentNullException("viewmodel");
             DoorModel door = viewmodel;
-            var indexes1 = _project.Doors.SelectMany(action => action.Profiles).Select(action => action.Profil);
+            var projectIndexes = _project.Doors.SelectMany(action => action.Profiles).Select(action => action.Profil);
             var indexes = door.Profiles.Select(action => action.Profil);
             // This is the same keep-or-remove loop: the shared Joins list keeps only profiles
             // still in some door, and the door's list keeps only its own.
             for (int i = 0; i < Joins.Count; )
             {
-                bool action1 = indexes1.Any(action => action == Joins[i].Profil);
-                if (action1)
+                if (projectIndexes.Any(action => action == Joins[i].Profil))
                     i++;
                 else
                     Joins.RemoveAt(i);
             }
             for (int i = 0; i < viewmodel.Profiles.Count; )
             {
-                var action2 = indexes.Any(action => action == viewmodel.Profiles[i].Profil);
-                if (action2)
+                if (indexes.Any(action => action == viewmodel.Profiles[i].Profil))
                     i++;
                 else
                     viewmodel.Profiles.RemoveAt(i);
@@ -1251,12 +1248,11 @@ namespace Gardano.ViewModels.Designer.Project
             // There is one view model per Profil id, shared by the door and by Joins. It is reused
             // and updated when either list has it; otherwise it is created, subscribed and added
             // to both.
-            foreach (var item1 in door.Profiles)
+            foreach (var join in door.Profiles)
             {
-                var join = item1;
                 var profile = viewmodel.Profiles.FirstOrDefault(action => action.Profil == join.Profil);
-                var item2 = Joins.FirstOrDefault(action => action.Profil == join.Profil);
-                if (profile == null && item2 == null)
+                var shared = Joins.FirstOrDefault(action => action.Profil == join.Profil);
+                if (profile == null && shared == null)
                 {
                     // JoinRaise finishes JoinUpdate before JoinChanged is attached, so setting up
                     // a new profile triggers no change handling.
@@ -1268,10 +1264,10 @@ namespace Gardano.ViewModels.Designer.Project
                 else
                 {
                     if (profile == null)
-                        viewmodel.Profiles.Add(item2);
-                    if (item2 == null)
+                        viewmodel.Profiles.Add(shared);
+                    if (shared == null)
                         Joins.Add(profile);
-                    JoinUpdate(profile ?? item2);
+                    JoinUpdate(profile ?? shared);
                 }
             }
             using (var context = DataCore.Current)
@@ -1502,8 +1498,8 @@ namespace Gardano.ViewModels.Designer.Project
 
         private bool AlignCanExecute(object parameter)
         {
-            var action1 = Focus.Joins(this).Select(action => (ProfilModel)action);
-            return _service.PreviewJoinCanAlign(action1);
+            var joins = Focus.Joins(this).Select(action => (ProfilModel)action);
+            return _service.PreviewJoinCanAlign(joins);
         }
 
         private void MergeExecute(object parameter)

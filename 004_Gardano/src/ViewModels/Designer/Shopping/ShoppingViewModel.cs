@@ -34,7 +34,7 @@ namespace Gardano.ViewModels.Designer.Shopping
 
         #region Événement.
 
-        public event PropertyChangedEventHandler PropertyChanged = (param0, param1) => { };
+        public event PropertyChangedEventHandler PropertyChanged = (sender, args) => { };
 
         #endregion
 

@@ -36,7 +36,7 @@ namespace Gardano.ViewModels.Designer.Texture
 
         #region Evénement.
 
-        public event PropertyChangedEventHandler PropertyChanged = (param0, param1) => { };
+        public event PropertyChangedEventHandler PropertyChanged = (sender, args) => { };
 
         #endregion
 

@@ -11,7 +11,7 @@ namespace Gardano.ViewModels.Designer.Assembly.Assembly
     {
         private ElementsViewModel[] _pages;
 
-        public event PropertyChangedEventHandler PropertyChanged = (param0, param1) => { };
+        public event PropertyChangedEventHandler PropertyChanged = (sender, args) => { };
 
         /// <summary>
         /// Страницы листа сборки.

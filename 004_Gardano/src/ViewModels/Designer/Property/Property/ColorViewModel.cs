@@ -18,7 +18,7 @@ namespace Gardano.ViewModels.Designer.Property.Property
 
         #region Événement.
 
-        public event PropertyChangedEventHandler PropertyChanged = (param0, param1) => { };
+        public event PropertyChangedEventHandler PropertyChanged = (sender, args) => { };
 
         #endregion
 

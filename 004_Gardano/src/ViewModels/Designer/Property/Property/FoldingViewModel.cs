@@ -22,7 +22,7 @@ namespace Gardano.ViewModels.Designer.Property.Property
         /// <summary>
         /// Starts with an empty handler, so the event can be raised without a null check.
         /// </summary>
-        public event PropertyChangedEventHandler PropertyChanged = (param0, param1) => { };
+        public event PropertyChangedEventHandler PropertyChanged = (sender, args) => { };
 
         #endregion
 

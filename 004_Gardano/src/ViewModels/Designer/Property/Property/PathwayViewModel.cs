@@ -22,7 +22,7 @@ namespace Gardano.ViewModels.Designer.Property.Property
         /// The empty initial handler lets OnPropertyChanged fire without a null check when nothing
         /// is subscribed.
         /// </summary>
-        public event PropertyChangedEventHandler PropertyChanged = (param0, param1) => { };
+        public event PropertyChangedEventHandler PropertyChanged = (sender, args) => { };
 
         #endregion
 

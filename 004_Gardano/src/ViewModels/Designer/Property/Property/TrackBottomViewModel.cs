@@ -21,7 +21,7 @@ namespace Gardano.ViewModels.Designer.Property.Property
         /// <summary>
         /// The empty default handler lets the event be raised with no subscribers.
         /// </summary>
-        public event PropertyChangedEventHandler PropertyChanged = (param0, param1) => { };
+        public event PropertyChangedEventHandler PropertyChanged = (sender, args) => { };
 
         #endregion
 
