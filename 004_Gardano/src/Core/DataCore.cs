@@ -27,12 +27,11 @@ namespace Gardano.Core
         {
             get{
 
-                var t = typeof(DataCore);
                 if (current == null)
                 {
                     // The first non-abstract subclass found is cached; which one wins if there are
                     // several rests on the search order.
-                    current = TypeHelper.SubTypes(t).FirstOrDefault(action => !action.IsAbstract);
+                    current = TypeHelper.SubTypes(typeof(DataCore)).FirstOrDefault(action => !action.IsAbstract);
                 }
 
                 // Each read makes a fresh instance, so callers should dispose what they get.

@@ -279,26 +279,26 @@ namespace Gardano.Core
             // Only dividers whose join group is of type Cutting100 split the filling into separate
             // panels. Other dividers leave the panels as they are.
             IEnumerable<ProfilModel> profiles = door.Profiles.Where(split => datacontext.JoinGroupGet(split.Product).Type == Join.Cutting100);
-            PointCollection dbyaxis = Points.Sheath(from action in door.Forms
+            PointCollection outline = Points.Sheath(from action in door.Forms
                                                     from point in action.Points
                                                     select point);
-            PointCollection nbzaxis = new PointCollection();
+            PointCollection crossings = new PointCollection();
             foreach (Straight straight in from action in profiles
                                           select action.Straight)
             {
                 // The points where each cutting divider meets the door outline are added to the
                 // outline before it is cut. Points are collected first and added afterwards, so
                 // the outline is not changed while it is being read.
-                foreach (Point point in straight.RootPerAxis(dbyaxis))
+                foreach (Point point in straight.RootPerAxis(outline))
                 {
-                    nbzaxis.Add(point);
+                    crossings.Add(point);
                 }
             }
-            foreach (Point point in nbzaxis)
+            foreach (Point point in crossings)
             {
-                dbyaxis.Add(point);
+                outline.Add(point);
             }
-            PointCollection[] unhomotopic = Points.Cutting(dbyaxis, from action in profiles
+            PointCollection[] unhomotopic = Points.Cutting(outline, from action in profiles
                                                                     select action.Straight);
             FormModelCollection plates = new FormModelCollection();
             // Pieces with fewer than three points have no area and are dropped.
@@ -464,10 +464,10 @@ namespace Gardano.Core
                         }
                     }
                 } while (!done);
-                IEnumerable<Point> pointsf = from action in family
+                IEnumerable<Point> familyPoints = from action in family
                                              from point in action.Points
                                              select point;
-                PointCollection test = Points.Sheath(pointsf);
+                PointCollection test = Points.Sheath(familyPoints);
                 // Groups found from different starting plates can be the same, so an outline
                 // already in the result is skipped.
                 if (!groups.Any(action => action.Points.Equals(test)))
@@ -907,9 +907,9 @@ namespace Gardano.Core
             foreach (var form in door.Forms)
             {
                 var polygon = new Points(form.Points);
-                var aroots = new Straights(polygon.ToStraights());
+                var edges = new Straights(polygon.ToStraights());
                 // Keeps only the forms that the divider actually crosses inside.
-                var exists = aroots.MultiRootOfEquation(profil.Straight).Any(match => polygon.IsPointIn(match));
+                var exists = edges.MultiRootOfEquation(profil.Straight).Any(match => polygon.IsPointIn(match));
                 if (exists)
                 {
                     forms.Add(form);
@@ -1098,26 +1098,26 @@ namespace Gardano.Core
                     }
                 }
             }
-            Section? storyA = Business.Project.ResolvePerModel.SectionForProfile(doorA, profileA);
-            Section? storyB = Business.Project.ResolvePerModel.SectionForProfile(doorB, profileB);
-            if (storyA == null || storyB == null)
+            Section? sectionA = Business.Project.ResolvePerModel.SectionForProfile(doorA, profileA);
+            Section? sectionB = Business.Project.ResolvePerModel.SectionForProfile(doorB, profileB);
+            if (sectionA == null || sectionB == null)
             {
                 return;
             }
-            Point storyA1 = storyA.Value.PointA;
-            Point storyA2 = storyA.Value.PointB;
-            Point storyB1 = storyB.Value.PointA;
-            Point storyB2 = storyB.Value.PointB;
-            var dbyaxisA = new Points(from action in doorA.Forms
+            Point sectionA1 = sectionA.Value.PointA;
+            Point sectionA2 = sectionA.Value.PointB;
+            Point sectionB1 = sectionB.Value.PointA;
+            Point sectionB2 = sectionB.Value.PointB;
+            var outlineA = new Points(from action in doorA.Forms
                                       from point in action.Points
                                       select point);
-            var dbyaxisB = new Points(from action in doorB.Forms
+            var outlineB = new Points(from action in doorB.Forms
                                       from point in action.Points
                                       select point);
-            Dock? dockA1 = dbyaxisA.PointDock(storyA1);
-            Dock? dockA2 = dbyaxisA.PointDock(storyA2);
-            Dock? dockB1 = dbyaxisB.PointDock(storyB1);
-            Dock? dockB2 = dbyaxisB.PointDock(storyB2);
+            Dock? dockA1 = outlineA.PointDock(sectionA1);
+            Dock? dockA2 = outlineA.PointDock(sectionA2);
+            Dock? dockB1 = outlineB.PointDock(sectionB1);
+            Dock? dockB2 = outlineB.PointDock(sectionB2);
             // Aligning needs both dividers to end on the left and right edges of their doors.
             if (dockA1 == null ||
                 (dockA1.Value != Dock.Left && dockA1.Value != Dock.Right))
@@ -1147,48 +1147,48 @@ namespace Gardano.Core
             // Side.Right does the reverse.
             if (side == Side.Left)
             {
-                xp = dockB1.Value == Dock.Left ? storyB1.Y : storyB2.Y;
+                xp = dockB1.Value == Dock.Left ? sectionB1.Y : sectionB2.Y;
             }
             else
             {
-                xp = dockA1.Value == Dock.Right ? storyA1.Y : storyA2.Y;
+                xp = dockA1.Value == Dock.Right ? sectionA1.Y : sectionA2.Y;
             }
 
             if (side == Side.Left)
             {
                 if (dockA1.Value == Dock.Right)
                 {
-                    storyA1 = new Point(storyA1.X, xp);
+                    sectionA1 = new Point(sectionA1.X, xp);
                 }
                 else
                 {
-                    storyA2 = new Point(storyA2.X, xp);
+                    sectionA2 = new Point(sectionA2.X, xp);
                 }
-                straight = Straight.Activator(storyA1, storyA2);
+                straight = Straight.Activator(sectionA1, sectionA2);
             }
             else if (side == Side.Right)
             {
                 if (dockB1.Value == Dock.Left)
                 {
-                    storyB1 = new Point(storyB1.X, xp);
+                    sectionB1 = new Point(sectionB1.X, xp);
                 }
                 else
                 {
-                    storyB2 = new Point(storyB2.X, xp);
+                    sectionB2 = new Point(sectionB2.X, xp);
                 }
-                straight = Straight.Activator(storyB1, storyB2);
+                straight = Straight.Activator(sectionB1, sectionB2);
             }
 
-            var door2 = side == Side.Left ? doorA : doorB;
-            var profile2 = side == Side.Left ? profileA : profileB;
-            var others = from match in door2.Profiles
-                         where match != profile2
+            var movedDoor = side == Side.Left ? doorA : doorB;
+            var movedProfile = side == Side.Left ? profileA : profileB;
+            var others = from match in movedDoor.Profiles
+                         where match != movedProfile
                          select match;
             // The moved divider is kept only if it crosses no other divider in its door.
             var validation = JoinPreTest(others, straight);
             if (validation)
             {
-                profile2.Straight = straight;
+                movedProfile.Straight = straight;
             }
         }
 
@@ -1328,15 +1328,15 @@ namespace Gardano.Core
             // CompareTo returns -1 or 1 when the height is outside the range. The property is set
             // to the matching limit plus the surplus, and false is returned so the loop tries
             // again.
-            int ransH = slimit.Height.CompareTo(sheight);
-            if (ransH != 0)
+            int compareH = slimit.Height.CompareTo(sheight);
+            if (compareH != 0)
             {
                 var limitH = slimit.Height;
-                if (ransH == -1)
+                if (compareH == -1)
                 {
                     PropertySet("Height", limitH.Min.Value + surplus);
                 }
-                if (ransH == 1)
+                if (compareH == 1)
                 {
                     PropertySet("Height", limitH.Max.Value + surplus);
                 }

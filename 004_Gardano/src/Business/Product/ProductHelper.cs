@@ -72,8 +72,8 @@ namespace Gardano.Business.Product
             // InvalidOperationException, never a fallback.
             foreach (Models.Product product in Enum.GetValues(typeof(Models.Product)))
             {
-                var num = Convert.ToInt32(product);
-                if (headers == num)
+                var code = Convert.ToInt32(product);
+                if (headers == code)
                     return product;
             }
             throw new InvalidOperationException();
@@ -179,8 +179,8 @@ namespace Gardano.Business.Product
             var form = BitConverter.ToInt16(guid.ToByteArray(), 0x4);
             foreach (Form model in Enum.GetValues(typeof(Form)))
             {
-                var num = Convert.ToInt16(model);
-                if (form == num)
+                var code = Convert.ToInt16(model);
+                if (form == code)
                     return model;
             }
 
@@ -199,8 +199,8 @@ namespace Gardano.Business.Product
             var glass = BitConverter.ToInt16(guid.ToByteArray(), 0x6);
             foreach (Glass model in Enum.GetValues(typeof(Glass)))
             {
-                var num = Convert.ToInt16(model);
-                if (glass == num)
+                var code = Convert.ToInt16(model);
+                if (glass == code)
                     return model;
             }
 
@@ -219,8 +219,8 @@ namespace Gardano.Business.Product
             var glass = BitConverter.ToInt16(guid.ToByteArray(), 0x6);
             foreach (Glass model in Enum.GetValues(typeof(Glass)))
             {
-                var num = Convert.ToInt16(model);
-                if (glass == num)
+                var code = Convert.ToInt16(model);
+                if (glass == code)
                     return model;
             }
 
@@ -238,8 +238,8 @@ namespace Gardano.Business.Product
             var accessory = BitConverter.ToInt16(guid.ToByteArray(), 0x4);
             foreach (Accessory model in Enum.GetValues(typeof(Accessory)))
             {
-                var num = Convert.ToInt16(model);
-                if (accessory == num)
+                var code = Convert.ToInt16(model);
+                if (accessory == code)
                     return model;
             }
 

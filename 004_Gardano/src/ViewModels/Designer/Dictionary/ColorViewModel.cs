@@ -95,8 +95,7 @@ namespace Gardano.ViewModels.Designer.Dictionary
                     {
                         ItemViewModel itemviewmodel = new ItemViewModel(color) { ColorCommand = this.ColorCommand };
 
-                        bool flag = ColorCommand.CanExecute(itemviewmodel);
-                        if (flag) viewmodel.Add(itemviewmodel);
+                        if (ColorCommand.CanExecute(itemviewmodel)) viewmodel.Add(itemviewmodel);
                     }
                 }
             }

@@ -1693,12 +1693,11 @@ namespace Gardano.ViewModels.Designer.Project
             // Only projects whose properties give a non-null "CanSide" get this rule. Side is
             // allowed only when Count is 2; otherwise the chosen side is cleared. "Count" must
             // hold a boxed int.
-            var alpha = Properties["CanSide"];
-            if (alpha == null)
+            if (Properties["CanSide"] == null)
                 return;
-            bool beta = ((int)Properties["Count"] == 2);
-            Properties["CanSide"] = beta;
-            if (beta == false)
+            bool canSide = ((int)Properties["Count"] == 2);
+            Properties["CanSide"] = canSide;
+            if (canSide == false)
                 Properties["Side"] = null;
         }
 
