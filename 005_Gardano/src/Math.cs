@@ -17,12 +17,12 @@ namespace Gardano {
 		/// <param name="b">Вторая сторона.</param>
 		/// <returns>Наибольший общий делитель.</returns>
 		public static long NWD(long a, long b) {
-			long b1;
+			long remainder;
 
 			while (b != 0) {
-				b1 = a % b;
+				remainder = a % b;
 				a = b;
-				b = b1;
+				b = remainder;
 			}
 
 			return a;

@@ -83,20 +83,20 @@ namespace Gardano
 
         public static PointCollection Sheath(IEnumerable<Point> points)
         {
-            var thiss = new Points(points);
-            return thiss.Sheath();
+            var instance = new Points(points);
+            return instance.Sheath();
         }
 
         public static Points SheathAnd(IEnumerable<Point> points)
         {
-            var thiss = new Points(points);
-            return thiss.SheathAnd();
+            var instance = new Points(points);
+            return instance.SheathAnd();
         }
 
         public static decimal Surface(IEnumerable<Point> points)
         {
-            var thiss = new Points(points);
-            return thiss.Surface();
+            var instance = new Points(points);
+            return instance.Surface();
         }
 
         public static Size Size(IEnumerable<Point> points)
@@ -115,20 +115,20 @@ namespace Gardano
 
         public static PointCollection Clipping(IEnumerable<Point> points, long left, long right, long top, long bottom)
         {
-            var thiss = new Points(points);
-            return thiss.Clipping(left, right, top, bottom);
+            var instance = new Points(points);
+            return instance.Clipping(left, right, top, bottom);
         }
 
         public static PointCollection[] Cutting(IEnumerable<Point> points, IEnumerable<Straight> straights)
         {
-            var thiss = new Points(points);
-            return thiss.Cutting(straights);
+            var instance = new Points(points);
+            return instance.Cutting(straights);
         }
 
         public static decimal Common(IEnumerable<Point> pointsA, IEnumerable<Point> pointsB)
         {
-            var thiss = new Points(pointsA);
-            return thiss.Common(pointsB);
+            var instance = new Points(pointsA);
+            return instance.Common(pointsB);
         }
 
         private readonly PointCollection _sources = new PointCollection();
@@ -401,22 +401,22 @@ namespace Gardano
                 straights.Add(straightScale);
             }
 
-            var pointColection = new PointCollection();
+            var corners = new PointCollection();
 
             for (var index = 0; index < straights.Count; )
             {
-                var oldStrinht = straights[index];
+                var current = straights[index];
                 // The pre-increment moves to the next line, and the last line is paired with the
                 // first. Parallel neighbours have no crossing, so that corner is dropped.
-                var root = oldStrinht.RootOfEquation(straights.Count == ++index ? straights[0] : straights[index]);
+                var root = current.RootOfEquation(straights.Count == ++index ? straights[0] : straights[index]);
 
                 if (root.HasValue)
                 {
-                    pointColection.Add(root.Value);
+                    corners.Add(root.Value);
                 }
             }
 
-            return pointColection;
+            return corners;
         }
 
         /// <summary>
@@ -436,22 +436,22 @@ namespace Gardano
                 new Straight(0, 1, -horizontalB)
             };
 
-            var rootedAtIntersetc = new PointCollection();
+            var bounds = new PointCollection();
 
             var intersecA = straights[0].RootOfEquation(straights[1]);
             // Always two perpendicular lines, so Value is present.
-            rootedAtIntersetc.Add(intersecA.Value);
+            bounds.Add(intersecA.Value);
 
             var intersecB = straights[0].RootOfEquation(straights[3]);
-            rootedAtIntersetc.Add(intersecB.Value);
+            bounds.Add(intersecB.Value);
 
             var intersecC = straights[2].RootOfEquation(straights[3]);
-            rootedAtIntersetc.Add(intersecC.Value);
+            bounds.Add(intersecC.Value);
 
             var intersecD = straights[2].RootOfEquation(straights[1]);
-            rootedAtIntersetc.Add(intersecD.Value);
+            bounds.Add(intersecD.Value);
 
-            foreach (var pointItem in rootedAtIntersetc)
+            foreach (var pointItem in bounds)
             {
                 var pointIn = IsPointIn(pointItem);
 
@@ -461,15 +461,15 @@ namespace Gardano
                 }
             }
 
-            var minX = rootedAtIntersetc.Min(action => action.X);
-            var minY = rootedAtIntersetc.Min(action => action.Y);
-            var maxX = rootedAtIntersetc.Max(action => action.X);
-            var maxY = rootedAtIntersetc.Max(action => action.Y);
+            var minX = bounds.Min(action => action.X);
+            var minY = bounds.Min(action => action.Y);
+            var maxX = bounds.Max(action => action.X);
+            var maxY = bounds.Max(action => action.Y);
 
             foreach (var pointItem in _sources)
             {
-                var result0 = Comparable.Between(true, pointItem.X, minX, maxX) && Comparable.Between(true, pointItem.Y, minY, maxY);
-                if (result0)
+                var inside = Comparable.Between(true, pointItem.X, minX, maxX) && Comparable.Between(true, pointItem.Y, minY, maxY);
+                if (inside)
                 {
                     result.Add(pointItem);
                 }
@@ -477,11 +477,11 @@ namespace Gardano
 
             foreach (var sectionItem in ToSections())
             {
-                var straight0 = sectionItem.ToStraight();
-                foreach (var point in straight0.RootPerAxis(rootedAtIntersetc))
+                var line = sectionItem.ToStraight();
+                foreach (var point in line.RootPerAxis(bounds))
                 {
-                    var result3 = Comparable.Between(true, point.X, sectionItem.PointA.X, sectionItem.PointB.X) && Comparable.Between(true, point.Y, sectionItem.PointA.Y, sectionItem.PointB.Y);
-                    if (result3)
+                    var onSection = Comparable.Between(true, point.X, sectionItem.PointA.X, sectionItem.PointB.X) && Comparable.Between(true, point.Y, sectionItem.PointA.Y, sectionItem.PointB.Y);
+                    if (onSection)
                     {
                         result.Add(point);
                     }
@@ -505,13 +505,13 @@ namespace Gardano
                 throw new ArgumentNullException("straights");
             }
 
-            var pointCollectiones = new Collection<PointCollection> {_sources};
+            var pieces = new Collection<PointCollection> {_sources};
 
             foreach (var straight in straights)
             {
                 var result = new Collection<PointCollection>();
 
-                foreach (var pointCollection in pointCollectiones)
+                foreach (var pointCollection in pieces)
                 {
                     var upper = new PointCollection();
                     var under = new PointCollection();
@@ -535,10 +535,10 @@ namespace Gardano
                     result.Add(under);
                 }
 
-                pointCollectiones = result;
+                pieces = result;
             }
 
-            return pointCollectiones.ToArray();
+            return pieces.ToArray();
         }
 
         /// <summary>
@@ -612,36 +612,36 @@ namespace Gardano
                 }
             }
 
-            var sorta = Add(new Point(-max.X, -max.Y)).ToList();
+            var sorted = Add(new Point(-max.X, -max.Y)).ToList();
 
             // The pivot is taken out before sorting and added back at both ends, so the walk
             // closes on itself.
-            sorta.Remove(new Point());
-            sorta.Sort(new PointCollection.Comparer());
-            sorta.Insert(0, new Point());
-            sorta.Insert(sorta.Count, new Point());
+            sorted.Remove(new Point());
+            sorted.Sort(new PointCollection.Comparer());
+            sorted.Insert(0, new Point());
+            sorted.Insert(sorted.Count, new Point());
 
             var count = 0;
-            var result = new PointCollection { sorta[count++], sorta[count++] };
+            var result = new PointCollection { sorted[count++], sorted[count++] };
 
             // Extends the start along collinear points; if every point is collinear, the hull is
             // returned as empty.
-            for (; count < sorta.Count; count++)
+            for (; count < sorted.Count; count++)
             {
                 var straight = Straight.Activator(result[0], result[1]);
-                if (!straight.PointOn(sorta[count]))
+                if (!straight.PointOn(sorted[count]))
                 {
                     break;
                 }
-                result[1] = sorta[count];
+                result[1] = sorted[count];
             }
 
-            if (count == sorta.Count)
+            if (count == sorted.Count)
             {
                 return new PointCollection();
             }
 
-            var test = sorta[count];
+            var test = sorted[count];
 
             Func<bool> @break = () =>
             {
@@ -649,13 +649,13 @@ namespace Gardano
                 var p2 = result[result.Count - 0x02];
                 // Cross product of (p2 - p1) and (test - p1); a positive value means the turn is
                 // kept, and otherwise the last hull point is popped.
-                var wynik = (test.X - p1.X) * (p2.Y - p1.Y) - (p2.X - p1.X) * (test.Y - p1.Y);
-                return wynik > 0;
+                var cross = (test.X - p1.X) * (p2.Y - p1.Y) - (p2.X - p1.X) * (test.Y - p1.Y);
+                return cross > 0;
             };
 
-            for (var i = count; i < sorta.Count; i++)
+            for (var i = count; i < sorted.Count; i++)
             {
-                test = sorta[i];
+                test = sorted[i];
 
                 while (!@break())
                 {
@@ -663,9 +663,9 @@ namespace Gardano
                 }
 
                 // On the closing pivot, the point is skipped if it would only repeat the start.
-                if (!(i >= sorta.Count - 0x01 && @break()))
+                if (!(i >= sorted.Count - 0x01 && @break()))
                 {
-                    result.Add(sorta[i]);
+                    result.Add(sorted[i]);
                 }
             }
 

@@ -164,10 +164,10 @@ namespace Gardano
         public bool Equals(Section test)
         {
             // Endpoint order is ignored, so (1,1)-(2,2) equals (2,2)-(1,1).
-            bool test_1 = PointA.Equals(test.PointA) && PointB.Equals(test.PointB);
-            bool test_2 = PointA.Equals(test.PointB) && PointB.Equals(test.PointA);
+            bool sameOrder = PointA.Equals(test.PointA) && PointB.Equals(test.PointB);
+            bool reversed = PointA.Equals(test.PointB) && PointB.Equals(test.PointA);
 
-            return test_1 || test_2;
+            return sameOrder || reversed;
         }
 
         public override string ToString()
