@@ -90,14 +90,14 @@ namespace Gardano.Windows.Controls.Business.Primitives
             var top = (long)(BorderThickness.Top / 2d);
             sheath = sheath.TransformAnd(new Point(left - minAndMax.Min.X, top - minAndMax.Min.Y));
             // One pen per side lets each side carry its own thickness.
-            var pen1 = new Pen(BorderBrush, BorderThickness.Left);
-            var pen2 = new Pen(BorderBrush, BorderThickness.Top);
-            var pen3 = new Pen(BorderBrush, BorderThickness.Right);
-            var pen4 = new Pen(BorderBrush, BorderThickness.Bottom);
+            var leftPen = new Pen(BorderBrush, BorderThickness.Left);
+            var topPen = new Pen(BorderBrush, BorderThickness.Top);
+            var rightPen = new Pen(BorderBrush, BorderThickness.Right);
+            var bottomPen = new Pen(BorderBrush, BorderThickness.Bottom);
             foreach (var line in sheath.ToSections())
             {
                 // Sloped segments always use the Left thickness.
-                pen = pen1;
+                pen = leftPen;
                 // An axis-aligned segment takes the pen of the half it lies in. The check uses
                 // width/2 and height/2 of the reduced area. For a zero-length segment the
                 // horizontal test runs second and decides the pen.
@@ -107,22 +107,22 @@ namespace Gardano.Windows.Controls.Business.Primitives
                     {
                         if (line.PointA.X < width / 2d)
                         {
-                            pen = pen1;
+                            pen = leftPen;
                         }
                         else
                         {
-                            pen = pen3;
+                            pen = rightPen;
                         }
                     }
                     if (line.PointA.Y == line.PointB.Y)
                     {
                         if (line.PointA.Y < height / 2d)
                         {
-                            pen = pen2;
+                            pen = topPen;
                         }
                         else
                         {
-                            pen = pen4;
+                            pen = bottomPen;
                         }
                     }
                 }

@@ -184,10 +184,10 @@ namespace Gardano.Windows.Controls.Business.Primitives
                 // second by 10.
                 for (int index = 1; index < children.Count; index++)
                 {
-                    var parameter1 = OverlapPanel.GetIndex(children[index - 1]);
-                    var parameter2 = OverlapPanel.GetIndex(children[index]);
+                    var previousIndex = OverlapPanel.GetIndex(children[index - 1]);
+                    var currentIndex = OverlapPanel.GetIndex(children[index]);
                     result[index] = children[index - 1].DesiredSize.Width;
-                    if (parameter1 != parameter2)
+                    if (previousIndex != currentIndex)
                     {
                         result[index] -= this._panel.Overlap;
                     }

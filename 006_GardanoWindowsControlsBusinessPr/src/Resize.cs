@@ -78,11 +78,11 @@ namespace Gardano.Windows.Controls.Business.Primitives
 
             // The handles run whatever command is set on this control, because the adorner's
             // SizeCommand follows it one way.
-            var binding1 = new Binding("SizeCommand") { Source = this, Mode = BindingMode.OneWay };
-            adorner.SetBinding(ResizeAdorner.SizeCommandProperty, binding1);
+            var sizeBinding = new Binding("SizeCommand") { Source = this, Mode = BindingMode.OneWay };
+            adorner.SetBinding(ResizeAdorner.SizeCommandProperty, sizeBinding);
 
-            var binding2 = new Binding("IsEnabled") { Source = this, Mode = BindingMode.OneWay };
-            adorner.SetBinding(UIElement.IsEnabledProperty, binding2);
+            var enabledBinding = new Binding("IsEnabled") { Source = this, Mode = BindingMode.OneWay };
+            adorner.SetBinding(UIElement.IsEnabledProperty, enabledBinding);
         }
 
         /// <summary>
@@ -235,16 +235,16 @@ namespace Gardano.Windows.Controls.Business.Primitives
                     .OfType<Thumb>();
                 var width = this.AdornedElement.RenderSize.Width;
                 var height = this.AdornedElement.RenderSize.Height;
-                var size1 = new System.Windows.Size { Width = ResizeAdorner.SIZE, Height = height };
-                var size2 = new System.Windows.Size { Width = width, Height = ResizeAdorner.SIZE };
+                var sideSize = new System.Windows.Size { Width = ResizeAdorner.SIZE, Height = height };
+                var topSize = new System.Windows.Size { Width = width, Height = ResizeAdorner.SIZE };
                 // With width 200 and ChangeWidth 15, the left handle spans -55 to -15 and the
                 // right handle starts at 215. The running change moves both side handles outward.
-                var point1 = new System.Windows.Point { X = -ResizeAdorner.SIZE - (double.IsNaN(this.ChangeWidth) ? 0 : this.ChangeWidth) };
-                items.ElementAt(0).Arrange(new Rect(point1, size1));
-                var point2 = new System.Windows.Point { Y = -ResizeAdorner.SIZE - (double.IsNaN(this.ChangeHeight) ? 0 : this.ChangeHeight) };
-                items.ElementAt(1).Arrange(new Rect(point2, size2));
-                var point3 = new System.Windows.Point { X = (double.IsNaN(this.ChangeWidth) ? 0 : this.ChangeWidth) + width };
-                items.ElementAt(2).Arrange(new Rect(point3, size1));
+                var leftPoint = new System.Windows.Point { X = -ResizeAdorner.SIZE - (double.IsNaN(this.ChangeWidth) ? 0 : this.ChangeWidth) };
+                items.ElementAt(0).Arrange(new Rect(leftPoint, sideSize));
+                var topPoint = new System.Windows.Point { Y = -ResizeAdorner.SIZE - (double.IsNaN(this.ChangeHeight) ? 0 : this.ChangeHeight) };
+                items.ElementAt(1).Arrange(new Rect(topPoint, topSize));
+                var rightPoint = new System.Windows.Point { X = (double.IsNaN(this.ChangeWidth) ? 0 : this.ChangeWidth) + width };
+                items.ElementAt(2).Arrange(new Rect(rightPoint, sideSize));
                 // The size offered by the layout is returned unchanged.
                 return arrange;
             }
