@@ -65,8 +65,7 @@ namespace Zendetor.Communication
                     Object value = null;
                     // The property is looked up again for each key because the first pass may have
                     // just added it.
-                    var flag = request.Properties.TryGetValue(HttpRequestMessageProperty.Name, out value);
-                    if (flag)
+                    if (request.Properties.TryGetValue(HttpRequestMessageProperty.Name, out value))
                     {
                         var httpRequest = value as HttpRequestMessageProperty;
                         // Existing non-empty header values win over the ones supplied here.

@@ -27,9 +27,9 @@ namespace Zendetor.ComponentModel
             var dateTime = DateTime.MinValue;
             // A non-string value passes null, which fails the parse; the parse uses the supplied
             // culture only for digits and calendar.
-            var flag = DateTime.TryParseExact(value as String, "yyyy-MM-dd", culture, DateTimeStyles.None, out dateTime);
+            var parsed = DateTime.TryParseExact(value as String, "yyyy-MM-dd", culture, DateTimeStyles.None, out dateTime);
             // Unparsable input becomes DateTime.MinValue instead of throwing.
-            return flag ? dateTime : DateTime.MinValue;
+            return parsed ? dateTime : DateTime.MinValue;
         }
         public override Object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, Object value, Type destination)
         {

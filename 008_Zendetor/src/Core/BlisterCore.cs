@@ -79,11 +79,11 @@ namespace Zendetor.Core
                 // Keeps packing the same blister until one of its parts is no longer covered.
                 while (true)
                 {
-                    var count = true;
+                    var covered = true;
 
                     foreach (var product in blister.Products)
                     {
-                        var @bool = products.Any(match =>
+                        var held = products.Any(match =>
                         {
                             if (match.Product == product.Product)
                             {
@@ -91,12 +91,12 @@ namespace Zendetor.Core
 
                                 if (value == Product.Accessory)
                                 {
-                                    var accesory = ProductHelper.ParseAccessory(match.Product);
+                                    var accessory = ProductHelper.ParseAccessory(match.Product);
 
                                     // For clips the test is reversed, so the blister applies only
                                     // while the quantity held is at or below the blister's
                                     // quantity.
-                                    if (accesory == Accessory.ClinToFrame || accesory == Accessory.None)
+                                    if (accessory == Accessory.ClinToFrame || accessory == Accessory.None)
                                     {
                                         return match.Count <= product.Count;
                                     }
@@ -108,13 +108,13 @@ namespace Zendetor.Core
                             return false;
                         });
 
-                        if (!@bool)
+                        if (!held)
                         {
-                            count = false;
+                            covered = false;
                         }
                     }
 
-                    if (!count)
+                    if (!covered)
                     {
                         break;
                     }
@@ -122,18 +122,16 @@ namespace Zendetor.Core
                     foreach (var product in blister.Products)
                     {
                         // Single throws if the same product appears twice in the collection.
-                        var product1 = products.Single(match => match.Product == product.Product);
+                        var stock = products.Single(match => match.Product == product.Product);
 
-                        product1.Count -= product.Count;
+                        stock.Count -= product.Count;
                     }
 
                     // Removes used-up lines; the index only moves forward when nothing was
                     // removed, so the next item is not skipped.
                     for (var i = 0; i < products.Count;)
                     {
-                        var flag = products[i].Count <= 0;
-
-                        if (flag)
+                        if (products[i].Count <= 0)
                         {
                             products.RemoveAt(i);
                         }

@@ -41,12 +41,12 @@ namespace Zendetor.Core
             if (measure.HasValue)
             {
                 //NOTE: dla szerokości
-                float proportion1 = (float)measure.Value / (float)size.Width;
+                float proportionWidth = (float)measure.Value / (float)size.Width;
                 //NOTE: dla wysokości
-                float proportion2 = (float)measure.Value / (float)size.Height;
+                float proportionHeight = (float)measure.Value / (float)size.Height;
                 // The smaller ratio is taken so that neither side exceeds the measure; small
                 // images are enlarged, since the ratio can exceed 1.
-                float proportion = proportion1 < proportion2 ? proportion1 : proportion2;
+                float proportion = proportionWidth < proportionHeight ? proportionWidth : proportionHeight;
 
                 int width = Convert.ToInt32(size.Width * proportion);
                 int height = Convert.ToInt32(size.Height * proportion);

@@ -39,7 +39,7 @@ namespace Zendetor.Core
         {
             products = base.PreviewRaise(products);
 
-            ProjectViewModel project = (ProjectViewModel)(object)this._project;
+            ProjectViewModel project = (ProjectViewModel)this._project;
 
             //NOTE: dodaj listwy
             if (!project.UseBlister)

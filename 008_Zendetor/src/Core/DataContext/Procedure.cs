@@ -471,7 +471,7 @@ namespace Zendetor.Core.DataContext
         ").ToArray();
 
             var groups = Procedure.GroupGetArray(dataContext);
-            var results2 = new Gardano.Models.Dictionary.Product.TextureModelCollection();
+            var models = new Gardano.Models.Dictionary.Product.TextureModelCollection();
             foreach (var texture in results)
             {
                 var item = new Gardano.Models.Dictionary.Product.TextureModel();
@@ -488,10 +488,10 @@ namespace Zendetor.Core.DataContext
                 }
 
                 item.Enable = texture.Enable;
-                results2.Add(item);
+                models.Add(item);
             }
 
-            return results2;
+            return models;
         }
 
         internal static Gardano.Models.Dictionary.Product.ProfileModelCollection ProdeuctProfileGetArray(DataContext dataContext)
@@ -528,7 +528,7 @@ namespace Zendetor.Core.DataContext
         ").ToArray();
 
             var groups = Procedure.GroupGetArray(dataContext);
-            var results2 = new Gardano.Models.Dictionary.Product.ProfileModelCollection();
+            var models = new Gardano.Models.Dictionary.Product.ProfileModelCollection();
             foreach (var profile in results)
             {
                 var item = new Gardano.Models.Dictionary.Product.ProfileModel();
@@ -537,10 +537,10 @@ namespace Zendetor.Core.DataContext
                 item.Color = profile.Color;
                 item.Group = groups.SingleOrDefault(action => action.Group == profile.Group);
                 item.Length = profile.Length;
-                results2.Add(item);
+                models.Add(item);
             }
 
-            return results2;
+            return models;
         }
 
         /// <summary>
@@ -589,11 +589,11 @@ namespace Zendetor.Core.DataContext
 
                 // Name, group and visible size are the same on every row of a group, so they are
                 // taken from the first row.
-                var gro = groups.First();
+                var first = groups.First();
 
-                result.Name = gro.Name;
-                result.Group = gro.Group;
-                result.SizeVisible = gro.SizeVisible;
+                result.Name = first.Name;
+                result.Group = first.Group;
+                result.SizeVisible = first.SizeVisible;
                 result.SizeCut = new FormWeight();
 
                 // NULL colours from rows without a colour are skipped; duplicates caused by the

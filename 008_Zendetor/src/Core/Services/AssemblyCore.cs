@@ -95,7 +95,7 @@ namespace Zendetor.Core.Services
                 var element1 = new ProductViewModel()
                 {
                     Product = product,
-                    Size = (decimal)((size.Height + 50) / new decimal(1000))
+                    Size = (size.Height + 50) / new decimal(1000)
                 };
 
                 // Two identical strips are added per door, one for each vertical edge.
@@ -104,7 +104,7 @@ namespace Zendetor.Core.Services
                 var element2 = new ProductViewModel()
                 {
                     Product = product,
-                    Size = (decimal)((size.Height + 50) / new decimal(1000))
+                    Size = (size.Height + 50) / new decimal(1000)
                 };
 
                 door.Elements.Add(element2);
@@ -137,7 +137,7 @@ namespace Zendetor.Core.Services
                     var dust = new ProductViewModel()
                     {
                         Product = product,
-                        Size = (decimal)((size.Height + 50) / new decimal(1000))
+                        Size = (size.Height + 50) / new decimal(1000)
                     };
                     project.Elements.Add(dust);
                 }

@@ -396,13 +396,13 @@ namespace Zendetor.Windows.Controls
 
 		public object CommandParameter
 		{
-			get { return (object)GetValue(CommandParameterProperty); }
+			get { return GetValue(CommandParameterProperty); }
 			set { SetValue(CommandParameterProperty, value); }
 		}
 
 		public object Description
 		{
-			get { return (object)GetValue(DescriptionProperty); }
+			get { return GetValue(DescriptionProperty); }
 			set { SetValue(DescriptionProperty, value); }
 		}
 

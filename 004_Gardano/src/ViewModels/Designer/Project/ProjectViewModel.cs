@@ -301,7 +301,7 @@ namespace Gardano.ViewModels.Designer.Project
                 // In the validators here, only the proposal errors in _errors carry member names.
                 // Results built from a message alone have no member names, so they appear only
                 // through Validate.
-                var error = Warrnings().FirstOrDefault(actionA => actionA.MemberNames != null && actionA.MemberNames.Any(actionB => actionB == member));
+                var error = Warnings().FirstOrDefault(actionA => actionA.MemberNames != null && actionA.MemberNames.Any(actionB => actionB == member));
                 return error == null ? string.Empty : error.ErrorMessage;
             }
         }
@@ -314,13 +314,13 @@ namespace Gardano.ViewModels.Designer.Project
 
         public IEnumerable<ValidationResult> Validate(ValidationContext context)
         {
-            return Warrnings();
+            return Warnings();
         }
 
-        protected virtual IEnumerable<ValidationResult> Warrnings()
+        protected virtual IEnumerable<ValidationResult> Warnings()
         {
 
-            var errors = _errors.Concat(WarrningsProjectRaise()).Concat(WarrningsFormsRaise()).Concat(WarrningsProfilesRaise()).Concat(WarrningsDoorsRaise());
+            var errors = _errors.Concat(WarningsProjectRaise()).Concat(WarningsFormsRaise()).Concat(WarningsProfilesRaise()).Concat(WarningsDoorsRaise());
             foreach (var error in errors)
                 yield return error;
         }
@@ -330,7 +330,7 @@ namespace Gardano.ViewModels.Designer.Project
         /// disposed when enumeration ends or the enumerator is disposed, as FirstOrDefault in the
         /// indexer does.
         /// </summary>
-        protected virtual IEnumerable<ValidationResult> WarrningsFormsRaise()
+        protected virtual IEnumerable<ValidationResult> WarningsFormsRaise()
         {
             using (var datacontext = DataCore.Current)
             {
@@ -362,7 +362,7 @@ namespace Gardano.ViewModels.Designer.Project
             }
         }
 
-        protected virtual IEnumerable<ValidationResult> WarrningsProfilesRaise()
+        protected virtual IEnumerable<ValidationResult> WarningsProfilesRaise()
         {
             using (var context = DataCore.Current)
             {
@@ -381,7 +381,7 @@ namespace Gardano.ViewModels.Designer.Project
             }
         }
 
-        protected virtual IEnumerable<ValidationResult> WarrningsDoorsRaise()
+        protected virtual IEnumerable<ValidationResult> WarningsDoorsRaise()
         {
             SizeBetween warning = _service.DoorSizeWarning();
             foreach (var door in Doors.Select(action => (DoorModel)action))
@@ -416,7 +416,7 @@ namespace Gardano.ViewModels.Designer.Project
             }
         }
 
-        protected virtual IEnumerable<ValidationResult> WarrningsProjectRaise()
+        protected virtual IEnumerable<ValidationResult> WarningsProjectRaise()
         {
             // SingleOrDefault throws InvalidOperationException when there is more than one pathway
             // property. The track width must be exactly twice the pathway width: a Width of 900

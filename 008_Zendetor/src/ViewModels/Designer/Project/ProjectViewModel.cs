@@ -94,25 +94,25 @@ namespace Zendetor.ViewModels.Designer.Project
             {
                 // The colour property is stored boxed as a short, so it is unboxed through object
                 // before parsing; any other boxed type throws here.
-                byte type = ColorHelper.Parse((short)(object)this.Properties["Color"]);
+                byte type = ColorHelper.Parse((short)this.Properties["Color"]);
                 Colors.Raise(type);
             }
         }
 
-        protected override IEnumerable<ValidationResult> WarrningsProjectRaise()
+        protected override IEnumerable<ValidationResult> WarningsProjectRaise()
         {
-            IEnumerable<ValidationResult> warrnnings = base.WarrningsProjectRaise();
+            IEnumerable<ValidationResult> warnings = base.WarningsProjectRaise();
 
             // RAL and wood colours need a written note, so without one they add a warning pointed
             // at the Additional field.
-            byte type = ColorHelper.ParseExtra((short)(object)Properties["Color"]);
+            byte type = ColorHelper.ParseExtra((short)Properties["Color"]);
             if ((type == ColorHelper.RAL || type == ColorHelper.Wood) && string.IsNullOrEmpty(Additional))
             {
-                var warnning = new ValidationResult(ErrorResource.ErrorAdditional, new[] { "Additional" });
-                warrnnings = warrnnings.Concat(new[] { warnning });
+                var warning = new ValidationResult(ErrorResource.ErrorAdditional, new[] { "Additional" });
+                warnings = warnings.Concat(new[] { warning });
             }
 
-            return warrnnings;
+            return warnings;
         }
         #endregion
 

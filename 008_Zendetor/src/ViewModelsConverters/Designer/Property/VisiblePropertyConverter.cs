@@ -14,8 +14,8 @@ namespace Zendetor.ViewModelsConverters.Designer.Property
     {
         object IValueConverter.Convert(object value, Type type, object parameter, System.Globalization.CultureInfo culture)
         {
-            bool test = value == null ? false : Helper.Test((ProjectViewModel)value, (string)parameter);
-            return test ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            bool visible = value == null ? false : Helper.Test((ProjectViewModel)value, (string)parameter);
+            return visible ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
         }
         object IValueConverter.ConvertBack(object value, Type type, object parameter, System.Globalization.CultureInfo culture)
         {

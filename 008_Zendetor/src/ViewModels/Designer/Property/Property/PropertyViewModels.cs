@@ -11,7 +11,7 @@ namespace Zendetor.ViewModels.Designer.Property.Property
     {
         private readonly TopMiniModel _model;
 
-        public event PropertyChangedEventHandler PropertyChanged = (param0, param1) => { };
+        public event PropertyChangedEventHandler PropertyChanged = (sender, args) => { };
 
         public TopMiniViewModel(TopMiniModel model)
         {
@@ -28,7 +28,7 @@ namespace Zendetor.ViewModels.Designer.Property.Property
     {
         private readonly TrackGalaxyModel _model;
 
-        public event PropertyChangedEventHandler PropertyChanged = (param0, param1) => { };
+        public event PropertyChangedEventHandler PropertyChanged = (sender, args) => { };
 
         public TrackGalaxyViewModel(TrackGalaxyModel model)
         {
@@ -57,7 +57,7 @@ namespace Zendetor.ViewModels.Designer.Property.Property
     {
         private readonly TrackInterModel _model;
 
-        public event PropertyChangedEventHandler PropertyChanged = (param0, param1) => { };
+        public event PropertyChangedEventHandler PropertyChanged = (sender, args) => { };
 
         public TrackInterViewModel(TrackInterModel model)
         {
@@ -86,7 +86,7 @@ namespace Zendetor.ViewModels.Designer.Property.Property
     {
         private readonly MaskingGalaxyModel _model;
 
-        public event PropertyChangedEventHandler PropertyChanged = (param0, param1) => { };
+        public event PropertyChangedEventHandler PropertyChanged = (sender, args) => { };
 
         public MaskingGalaxyViewModel(MaskingGalaxyModel model)
         {
