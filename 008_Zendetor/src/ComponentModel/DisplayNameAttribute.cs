@@ -18,13 +18,13 @@ namespace Zendetor.ComponentModel
         private static String MessageFromResource(String messageResourceName, Type messageResourceType)
         {
             // The property may be non-public, since generated resource classes are internal.
-            var resourceManProperty = messageResourceType.GetProperty(messageResourceName, BindingFlags.Public | BindingFlags.Static | BindingFlags.NonPublic);
+            var resourceProperty = messageResourceType.GetProperty(messageResourceName, BindingFlags.Public | BindingFlags.Static | BindingFlags.NonPublic);
             // A missing property or getter yields an empty name instead of an exception.
-            if (resourceManProperty == null || resourceManProperty.GetGetMethod(true) == null)
+            if (resourceProperty == null || resourceProperty.GetGetMethod(true) == null)
                 return String.Empty;
-            Object resourceManTemp = resourceManProperty.GetValue(null, new object[0]);
+            Object name = resourceProperty.GetValue(null, new object[0]);
             // A property whose value is not a string yields null.
-            return (resourceManTemp as String);
+            return (name as String);
         }
         public DisplayNameAttribute(String messageResourceName, Type messageResourceType)
             : base(DisplayNameAttribute.MessageFromResource(messageResourceName, messageResourceType))

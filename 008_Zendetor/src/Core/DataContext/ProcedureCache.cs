@@ -37,7 +37,7 @@ namespace       Zendetor.Core.DataContext
 
 
         //                                          Конструктор
-        public                                      ProcedureCache(ColorModelCollection colors, GroupModelCollection groups, Group.ProfileModelCollection groups_profile, Group.JoinModelCollection groups_join, ProductModelCollection products, Product.ProfileModelCollection products_profile, Product.TextureModelCollection products_textute)
+        public                                      ProcedureCache(ColorModelCollection colors, GroupModelCollection groups, Group.ProfileModelCollection groups_profile, Group.JoinModelCollection groups_join, ProductModelCollection products, Product.ProfileModelCollection products_profile, Product.TextureModelCollection products_texture)
         {
             // No null checks are made on any argument, so a missing list is only noticed when a
             // caller uses the value returned by its getter.
@@ -50,7 +50,7 @@ namespace       Zendetor.Core.DataContext
             // Stored as the products texture list; the parameter is taken by position, so swapping
             // the two product collections at the call site would not be caught unless their types
             // differ.
-            this._products_texture                  = products_textute;
+            this._products_texture                  = products_texture;
         }
 
 
