@@ -272,11 +272,11 @@ namespace Zendetor.Core
         }
         public void ProductsTextureRemove(Guid[] products)
         {
-            DataContext.Procedure.ProductTextuteRemove(this._dataContext, products);
+            DataContext.Procedure.ProductTextureRemove(this._dataContext, products);
         }
         public override void ProductTextureAdd(Guid product, Guid group, string name)
         {
-            DataContext.Procedure.ProductTextuteAdd(this._dataContext, product, group, name);
+            DataContext.Procedure.ProductTextureAdd(this._dataContext, product, group, name);
         }
     }
 }

@@ -55,7 +55,7 @@ namespace Zendetor.Core
                         if (copy == null)
                             continue;
 
-                        copy.Save(global::Gardano.Business.Product.TextureHelper.ParsePathTexture(texture), System.Drawing.Imaging.ImageFormat.Jpeg);
+                        copy.Save(Gardano.Business.Product.TextureHelper.ParsePathTexture(texture), System.Drawing.Imaging.ImageFormat.Jpeg);
                         copy.Dispose();
                     }
                     finally

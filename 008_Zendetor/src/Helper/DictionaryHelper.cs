@@ -17,8 +17,7 @@ namespace Zendetor.Helper
         /// </summary>
         internal static DirectoryInfo TempPath()
         {
-            string name = string.Empty;
-            name = AppDomain.CurrentDomain.FriendlyName;
+            string name = AppDomain.CurrentDomain.FriendlyName;
 
             string temp = Path.Combine(Path.GetTempPath(), name);
             DirectoryInfo directory = new DirectoryInfo(temp);

@@ -88,7 +88,7 @@ namespace Zendetor.Windows
                         var renderSize = child.RenderSize;
                         //Render at three times the screen resolution
                         // so our printet text will not look pixelated.
-                        var dpi = new RenderTargetBitmap(
+                        var bitmap = new RenderTargetBitmap(
                             (int)renderSize.Width * 3,
                             (int)child.RenderSize.Height * 3,
                             288d,
@@ -97,9 +97,9 @@ namespace Zendetor.Windows
 
                         // At 288 dpi, three times 96, a 200×100 child gives a 600×300 pixel
                         // bitmap. Its Width and Height stay 200×100 in device-independent units.
-                        dpi.Render(child);
+                        bitmap.Render(child);
 
-                        bitmaps[iter] = dpi;
+                        bitmaps[iter] = bitmap;
 
                     }
                 }

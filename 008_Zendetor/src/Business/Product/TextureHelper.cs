@@ -18,13 +18,12 @@ namespace Zendetor.Business.Product
         public static Guid TextureNew(Form form, Glass paint)
         {
             Byte[] b = new Byte[8];
-            Random rnd = Generator;
             for (int i = 0; i < 8; i++)
             {
                 // Next(0, 255) excludes 255, so each byte ranges from 0 to 254.
-                b[i] = Convert.ToByte(rnd.Next(0, 255));
+                b[i] = Convert.ToByte(Generator.Next(0, 255));
             }
-            return new Guid(2, (short)form, (short)paint, b);
+            return new Guid((int)Gardano.Models.Product.Texture, (short)form, (short)paint, b);
         }
         public static Guid TextureNew(Form form)
         {

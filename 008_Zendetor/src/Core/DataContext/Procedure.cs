@@ -56,10 +56,7 @@ namespace Zendetor.Core.DataContext
             // Single throws if the parent code is missing from the table or appears twice.
             foreach (var color in mappings.Where((action) => action.Parent != null))
             {
-                var value = color;
-                // Assigning to a property of the loop item is allowed here; only the foreach
-                // variable itself cannot be reassigned, which is why a copy is taken first.
-                value.Parent = mappings.Single((action) => action.Color == value.Parent.Color);
+                color.Parent = mappings.Single((action) => action.Color == color.Parent.Color);
             }
 
             return mappings;
@@ -106,8 +103,7 @@ namespace Zendetor.Core.DataContext
             {
                 if (group.Parent != null)
                 {
-                    var value = group;
-                    group.Parent = mappings.Single((action) => action.Group == value.Parent.Group);
+                    group.Parent = mappings.Single((action) => action.Group == group.Parent.Group);
                 }
             }
 
@@ -173,9 +169,9 @@ namespace Zendetor.Core.DataContext
             foreach (var group in records.Select(action => action.Group).Distinct())
             {
                 // Rescans all records for every group, so the cost grows with groups times rows.
-                var host = records.Where((action) => action.Group == group).ToArray();
+                var rows = records.Where((action) => action.Group == group).ToArray();
                 var item = new ProfileModel();
-                Mapper.GroupProfileMapper(item, host);
+                Mapper.GroupProfileMapper(item, rows);
                 results.Add(item);
             }
 
@@ -245,12 +241,12 @@ namespace Zendetor.Core.DataContext
             var results = new JoinModelCollection();
             foreach (var group in records.Select(action => action.Group).Distinct())
             {
-                var host = records.Where((action) => action.Group == group).ToArray();
+                var rows = records.Where((action) => action.Group == group).ToArray();
                 // Orientation and type come from the first row; if a group has several group_join
                 // rows, only the first in priority order is used.
-                var record = host.First();
+                var record = rows.First();
                 var item = new JoinModel();
-                Mapper.GroupProfileMapper(item, host);
+                Mapper.GroupProfileMapper(item, rows);
 
                 // Raw integers are cast to the enums without checking, so an unknown stored value
                 // passes through as an undefined enum value.
@@ -290,9 +286,9 @@ namespace Zendetor.Core.DataContext
                     // A product that has never been edited by hand (no DateUpdate) takes the
                     // supplier price as its selling price. An edited one keeps its own price,
                     // while the suggested price and version are still refreshed.
-                    product.SellingPrice = !product.DateUpdate.HasValue ? (decimal?)join.PriceSRP : product.SellingPrice;
-                    product.SuggestedSellingPrice = (decimal?)join.PriceSRP;
-                    product.DateVersion = (int?)join.Pricelist;
+                    product.SellingPrice = !product.DateUpdate.HasValue ? join.PriceSRP : product.SellingPrice;
+                    product.SuggestedSellingPrice = join.PriceSRP;
+                    product.DateVersion = join.Pricelist;
                 }
             }
 
@@ -337,7 +333,7 @@ namespace Zendetor.Core.DataContext
         /// Deletes each texture row and then its product row in one submit; every identity must
         /// exist in both tables, or Single throws and nothing is deleted.
         /// </summary>
-        internal static void ProductTextuteRemove(DataContext dataContext, Guid[] identity)
+        internal static void ProductTextureRemove(DataContext dataContext, Guid[] identity)
         {
             if (dataContext == null)
             {
@@ -365,7 +361,7 @@ namespace Zendetor.Core.DataContext
         /// <summary>
         /// Creates a product and its texture row sharing the same key, both saved in one submit.
         /// </summary>
-        internal static void ProductTextuteAdd(DataContext dataContext, Guid identity, Guid group, string name)
+        internal static void ProductTextureAdd(DataContext dataContext, Guid identity, Guid group, string name)
         {
             if (dataContext == null)
             {
@@ -424,8 +420,7 @@ namespace Zendetor.Core.DataContext
             var products = new ProductModelCollection();
             foreach (var product in results)
             {
-                ProductModel item;
-                item = new ProductModel();
+                ProductModel item = new ProductModel();
                 Mapper.ProductMapper(item, product);
                 // SingleOrDefault gives null for a product whose group is missing, but throws if
                 // the group key appears twice.

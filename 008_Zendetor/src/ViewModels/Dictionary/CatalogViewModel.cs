@@ -288,10 +288,10 @@ namespace Zendetor.ViewModels.Dictionary
         {
             using (DataCore core = (DataCore)Gardano.Core.DataCore.Current)
             {
-                var productsRaise = Helper.CastOfOpen(this);
-                foreach (var product in productsRaise)
+                var products = Helper.CastOfOpen(this);
+                foreach (var product in products)
                     product.DateUpdate = product.DateVersion;
-                core.ProductModify(productsRaise);
+                core.ProductModify(products);
             }
         }
 
@@ -404,14 +404,14 @@ namespace Zendetor.ViewModels.Dictionary
         /// </summary>
         void ProductsRaise(GroupViewModel group)
         {
-            var array = new ProductModelCollection();
+            var models = new ProductModelCollection();
             using (var core = (DataCore)Gardano.Core.DataCore.Current)
                 foreach (var model in core.ProductGetArray())
                     if (group != null && model.Group.Group == group.Group)
-                        array.Add(model);
+                        models.Add(model);
 
             ProductViewModelCollection collection = new ProductViewModelCollection();
-            foreach (var model in array
+            foreach (var model in models
                 .Select(action => ProductViewModel.Raise(action.Product)))
                 collection.Add(model);
             Details = collection;
@@ -450,9 +450,9 @@ namespace Zendetor.ViewModels.Dictionary
                     yield return (ProductModel)product;
                 foreach (var detail in catalog.Details)
                 {
-                    var group = detail as PriceViewModel;
-                    if (group != null)
-                        foreach (var product in (ProductModelCollection)group)
+                    var price = detail as PriceViewModel;
+                    if (price != null)
+                        foreach (var product in (ProductModelCollection)price)
                             yield return product;
                 }
             }
