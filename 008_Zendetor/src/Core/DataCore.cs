@@ -63,7 +63,7 @@ namespace Zendetor.Core
                 // whole dictionary on a miss.
                 cache = new ProcedureCache(Procedure.ColorGetArray(dataContext),
                     Procedure.GroupGetArray(dataContext), Procedure.GroupProfileGetArray(dataContext), Procedure.GroupJoinGetArray(dataContext),
-                    Procedure.ProductGetArray(dataContext), Procedure.ProdeuctProfileGetArray(dataContext), Procedure.ProductTextureGetArray(dataContext));
+                    Procedure.ProductGetArray(dataContext), Procedure.ProductProfileGetArray(dataContext), Procedure.ProductTextureGetArray(dataContext));
 
                 // Watches the file named by the connection's DataSource, so the entry is evicted
                 // when that file changes on disk; this assumes DataSource is a local file path.
@@ -167,22 +167,22 @@ namespace Zendetor.Core
                 return match.Group == group;
             });
         }
-        public override Gardano.Models.Dictionary.Group.ProfileModel ProfilGroupGet(Guid test)
+        public override Gardano.Models.Dictionary.Group.ProfileModel ProfilGroupGet(Guid group)
         {
             ProcedureCache cache = Zendetor.Core.DataCore.Cache.Get(this._dataContext);
 
             return cache.GroupProfileGetArray().Single(delegate(Gardano.Models.Dictionary.Group.ProfileModel match)
             {
-                return match.Group == test;
+                return match.Group == group;
             });
         }
-        public override JoinModel JoinGroupGet(Guid test)
+        public override JoinModel JoinGroupGet(Guid group)
         {
             ProcedureCache cache = Zendetor.Core.DataCore.Cache.Get(this._dataContext);
 
             return cache.GroupJoinGetArray().Single(delegate(JoinModel match)
             {
-                return match.Group == test;
+                return match.Group == group;
             });
         }
         public override Gardano.Models.Dictionary.Group.ProfileModelCollection GroupProfileGetArray()
@@ -201,7 +201,7 @@ namespace Zendetor.Core
         /// </summary>
         public int? PricelistVersionGet()
         {
-            IEnumerable<ProductModel> query = from action in (IEnumerable<ProductModel>)this.ProductGetArray()
+            IEnumerable<ProductModel> query = from action in this.ProductGetArray()
                                               where action.DateVersion.HasValue
                                               select action;
 
@@ -228,7 +228,7 @@ namespace Zendetor.Core
             ProcedureCache cache = Zendetor.Core.DataCore.Cache.Get(this._dataContext);
             return cache.ProductTextureGetArray();
         }
-        public override global::Gardano.Models.Dictionary.Product.ProfileModelCollection ProductProfileGetArray()
+        public override Gardano.Models.Dictionary.Product.ProfileModelCollection ProductProfileGetArray()
         {
             ProcedureCache cache = Zendetor.Core.DataCore.Cache.Get(this._dataContext);
             return cache.ProductProfileGetArray();

@@ -489,7 +489,7 @@ namespace Zendetor.Core.DataContext
             return models;
         }
 
-        internal static Gardano.Models.Dictionary.Product.ProfileModelCollection ProdeuctProfileGetArray(DataContext dataContext)
+        internal static Gardano.Models.Dictionary.Product.ProfileModelCollection ProductProfileGetArray(DataContext dataContext)
         {
             if (dataContext == null)
             {
