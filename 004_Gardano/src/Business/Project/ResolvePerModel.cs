@@ -30,11 +30,10 @@ namespace Gardano.Business.Project
             {
                 throw new ArgumentNullException("profile");
             }
-            PointCollection points;
             var straight = profile.Straight;
             // Intersects the profile's straight line with every form point of the door; only a
             // result of exactly two points forms a section.
-            points = straight.RootPerAxis(from action in door.Forms
+            PointCollection points = straight.RootPerAxis(from action in door.Forms
 				from point in action.Points
 							  select point);
             if (points.Count == 2)
@@ -79,15 +78,13 @@ namespace Gardano.Business.Project
 			{
 				throw new ArgumentNullException("form");
 			}
-			DoorModel nullable;
 			Func<DoorModel, bool> predicate = delegate(DoorModel actionA)
 			{
 				return actionA.Forms.Any((FormModel actionB) => actionB == form);
 			};
 			// SingleOrDefault returns null when no door owns the form and throws if two doors
 			// share it.
-			nullable = project.Doors.SingleOrDefault<DoorModel>(predicate);
-			return nullable;
+			return project.Doors.SingleOrDefault(predicate);
 		}
 		public static DoorModel DoorFromProfile(ProjectModel project, ProfilModel join)
 		{
@@ -99,14 +96,12 @@ namespace Gardano.Business.Project
 			{
 				throw new ArgumentNullException("join");
 			}
-			DoorModel nullable;
 			Func<DoorModel, bool> predicate = delegate(DoorModel actionA)
 			{
 				return actionA.Profiles.Any((ProfilModel actionB) => actionB == join);
 			};
 			// Same rule as for forms: a profile must belong to at most one door.
-			nullable = project.Doors.SingleOrDefault(predicate);
-			return nullable;
+			return project.Doors.SingleOrDefault(predicate);
 		}
 	}
 }

@@ -56,7 +56,7 @@ namespace Gardano.Business.Property
                     // derived from it; two such objects make Single throw.
                     object instance = (from match in this._properties
                                        where property.ComponentType.IsInstanceOfType(match)
-                                       select match).Single<object>();
+                                       select match).Single();
                     result = property.GetValue(instance);
                 }
                 return result;
@@ -71,7 +71,7 @@ namespace Gardano.Business.Property
                     {
                         object instance = (from match in this._properties
                                            where property.ComponentType.IsInstanceOfType(match)
-                                           select match).Single<object>();
+                                           select match).Single();
                         TypeConverter converter = TypeDescriptor.GetConverter(property.PropertyType);
                         // Only values the property can't hold go through the TypeConverter of the
                         // property, for example a string typed into a numeric field.

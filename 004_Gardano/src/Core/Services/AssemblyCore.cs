@@ -183,7 +183,7 @@ namespace Gardano.Core.Services
                 }
 
                 // Single throws if the project allows none or more than one weight of the list.
-                action.Weight = weights.Single<Weight>(actionA => this._project.Weights.Any(actionB => actionB == actionA));
+                action.Weight = weights.Single(actionA => this._project.Weights.Any(actionB => actionB == actionA));
 
                 door.Elements.Add(action);
             }

@@ -24,10 +24,10 @@ namespace Gardano.ViewModels.Designer.Form
         private long _transform;
         readonly FormModel _form;
         /// <summary>
-        /// The no-op handler cannot be removed from outside, so OnPropertyChanged can call the
-        /// field without a null check.
+        /// The no-op handler cannot be removed from outside, so OnPropertyChanged can raise the
+        /// event without a null check.
         /// </summary>
-        private PropertyChangedEventHandler _propertyChanged = delegate { };
+        public event PropertyChangedEventHandler PropertyChanged = delegate { };
 
         public string Name
         {
@@ -167,39 +167,6 @@ namespace Gardano.ViewModels.Designer.Form
             return viewmodel._form;
         }
 
-        #region INotifyPropertyChanged Members
-
-        public event PropertyChangedEventHandler PropertyChanged
-        {
-            add
-            {
-                // Retry loop: CompareExchange stores the combined handler only if the field still
-                // holds the value that was read.
-                PropertyChangedEventHandler handler = _propertyChanged;
-                PropertyChangedEventHandler assumed;
-
-                do
-                {
-                    assumed = handler;
-                    handler = Interlocked.CompareExchange(ref _propertyChanged, (PropertyChangedEventHandler)Delegate.Combine(assumed, value), assumed);
-                }
-                while (handler != assumed);
-            }
-            remove
-            {
-                PropertyChangedEventHandler handler = _propertyChanged;
-                PropertyChangedEventHandler assumed;
-
-                do
-                {
-                    assumed = handler;
-                    handler = Interlocked.CompareExchange(ref _propertyChanged, (PropertyChangedEventHandler)Delegate.Remove(assumed, value), assumed);
-                }
-                while (handler != assumed);
-            }
-        }
-
-        #endregion
 
         /// <summary>
         /// Read-only pass-through with no PropertyChanged, so bindings see model changes only when
@@ -233,7 +200,7 @@ namespace Gardano.ViewModels.Designer.Form
             {
                 var e = new PropertyChangedEventArgs(item);
 
-                _propertyChanged(this, e);
+                PropertyChanged(this, e);
             }
         }
     }

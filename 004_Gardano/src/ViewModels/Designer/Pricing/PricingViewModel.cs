@@ -18,40 +18,12 @@ namespace Gardano.ViewModels.Designer.Pricing
         #region PropertyChanged - уведомление об изменении значений свойств
 
         /// <summary>
-        /// The no-op handler cannot be removed from outside, so _propertyChanged is never null when
+        /// The no-op handler cannot be removed from outside, so PropertyChanged is never null when
         /// raised.
         /// </summary>
-        private PropertyChangedEventHandler _propertyChanged = delegate
+        public event PropertyChangedEventHandler PropertyChanged = delegate
         {
         };
-
-        public event PropertyChangedEventHandler PropertyChanged
-        {
-            add
-            {
-                // Retried whenever another thread replaced the handler between the read and
-                // CompareExchange.
-                PropertyChangedEventHandler handler = _propertyChanged;
-                PropertyChangedEventHandler assumed;
-                do
-                {
-                    assumed = handler;
-                    handler = Interlocked.CompareExchange(ref _propertyChanged, (PropertyChangedEventHandler)Delegate.Combine(assumed, value), assumed);
-                }
-                while (handler != assumed);
-            }
-            remove
-            {
-                PropertyChangedEventHandler handler = _propertyChanged;
-                PropertyChangedEventHandler assumed;
-                do
-                {
-                    assumed = handler;
-                    handler = Interlocked.CompareExchange(ref _propertyChanged, (PropertyChangedEventHandler)Delegate.Remove(assumed, value), assumed);
-                }
-                while (handler != assumed);
-            }
-        }
 
         /// <summary>
         /// Уведомление об изменении значений свойств.
@@ -66,7 +38,7 @@ namespace Gardano.ViewModels.Designer.Pricing
                 var e = new PropertyChangedEventArgs(item);
 
                 // Уведомление об изменении значений свойств
-                _propertyChanged(this, e);
+                PropertyChanged(this, e);
             }
         }
 

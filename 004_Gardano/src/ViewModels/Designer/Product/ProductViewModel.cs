@@ -175,7 +175,7 @@ namespace Gardano.ViewModels.Designer.Product
         /// <summary>
         /// Declared with a no-op handler so that raising never meets null.
         /// </summary>
-        private PropertyChangedEventHandler _propertyChanged = delegate { };
+        public event PropertyChangedEventHandler PropertyChanged = delegate { };
 
         /// <summary>
         /// Each name raises its own event with this as sender.
@@ -186,42 +186,9 @@ namespace Gardano.ViewModels.Designer.Product
             {
                 var e = new PropertyChangedEventArgs(item);
 
-                _propertyChanged(this, e);
+                PropertyChanged(this, e);
             }
         }
 
-        #region INotifyPropertyChanged Members
-
-        public event PropertyChangedEventHandler PropertyChanged
-        {
-            add
-            {
-                // Lock-free subscribe, retried until no other thread changed the field between the
-                // read and CompareExchange.
-                PropertyChangedEventHandler handler = _propertyChanged;
-                PropertyChangedEventHandler assumed;
-
-                do
-                {
-                    assumed = handler;
-                    handler = Interlocked.CompareExchange(ref _propertyChanged, (PropertyChangedEventHandler)Delegate.Combine(assumed, value), assumed);
-                }
-                while (handler != assumed);
-            }
-            remove
-            {
-                PropertyChangedEventHandler handler = _propertyChanged;
-                PropertyChangedEventHandler assumed;
-
-                do
-                {
-                    assumed = handler;
-                    handler = Interlocked.CompareExchange(ref _propertyChanged, (PropertyChangedEventHandler)Delegate.Remove(assumed, value), assumed);
-                }
-                while (handler != assumed);
-            }
-        }
-
-        #endregion
     }
 }

@@ -30,9 +30,9 @@ namespace Gardano.ViewModels.Designer.Profile
 
         /// <summary>
         /// Starts as an empty delegate. Removing handlers always leaves that delegate behind, so
-        /// the field is never null and raising the event needs no null check.
+        /// the event is never null and raising it needs no null check.
         /// </summary>
-        private PropertyChangedEventHandler _propertyChanged = (PropertyChangedEventHandler)delegate { };
+        public event PropertyChangedEventHandler PropertyChanged = delegate { };
 
         protected readonly ProfilModel _profil;
 
@@ -65,35 +65,6 @@ namespace Gardano.ViewModels.Designer.Profile
                 throw new ArgumentNullException(@"viewmodel");
             }
             return viewmodel._profil;
-        }
-
-        public event PropertyChangedEventHandler PropertyChanged
-        {
-            // Lock-free subscribe: if another thread replaced the handler list between the read
-            // and the swap, combine again on the newer list.
-            add
-            {
-                PropertyChangedEventHandler n = _propertyChanged;
-                PropertyChangedEventHandler original;
-                do
-                {
-                    original = n;
-                    PropertyChangedEventHandler transform = (PropertyChangedEventHandler)Delegate.Combine(original, value);
-                    n = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref _propertyChanged, transform, original);
-                } while (!object.ReferenceEquals(n, original));
-            }
-            // Same retry loop as subscribing, so a concurrent add or remove is not lost.
-            remove
-            {
-                PropertyChangedEventHandler n = _propertyChanged;
-                PropertyChangedEventHandler original;
-                do
-                {
-                    original = n;
-                    PropertyChangedEventHandler transform = (PropertyChangedEventHandler)Delegate.Remove(original, value);
-                    n = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref _propertyChanged, transform, original);
-                } while (!object.ReferenceEquals(n, original));
-            }
         }
 
         public bool IsEdited
@@ -277,7 +248,7 @@ namespace Gardano.ViewModels.Designer.Profile
             foreach (string property in properties)
             {
                 PropertyChangedEventArgs args = new PropertyChangedEventArgs(property);
-                this._propertyChanged(this, args);
+                PropertyChanged(this, args);
             }
         }
     }

@@ -30,10 +30,10 @@ namespace Gardano.ViewModels.Designer.Project.Project
         private int _track;
         protected readonly DoorModel _door;
         /// <summary>
-        /// Starting with an empty handler keeps the field non-null, since outside code cannot
+        /// Starting with an empty handler keeps the event non-null, since outside code cannot
         /// remove that handler. Raising therefore needs no null check.
         /// </summary>
-        private PropertyChangedEventHandler _propertyChanged = delegate { };
+        public event PropertyChangedEventHandler PropertyChanged = delegate { };
 
         public PointCollection FormPoints
         {
@@ -89,40 +89,6 @@ namespace Gardano.ViewModels.Designer.Project.Project
             }
         }
 
-        #region INotifyPropertyChanged Members
-
-        public event PropertyChangedEventHandler PropertyChanged
-        {
-            add
-            {
-                // Lock-free add: if another thread replaced the field between the read and
-                // CompareExchange, the returned handler differs and the combine is retried on the
-                // newer value.
-                PropertyChangedEventHandler handler = _propertyChanged;
-                PropertyChangedEventHandler assumed;
-
-                do
-                {
-                    assumed = handler;
-                    handler = Interlocked.CompareExchange(ref _propertyChanged, (PropertyChangedEventHandler)Delegate.Combine(assumed, value), assumed);
-                }
-                while (handler != assumed);
-            }
-            remove
-            {
-                PropertyChangedEventHandler handler = _propertyChanged;
-                PropertyChangedEventHandler assumed;
-
-                do
-                {
-                    assumed = handler;
-                    handler = Interlocked.CompareExchange(ref _propertyChanged, (PropertyChangedEventHandler)Delegate.Remove(assumed, value), assumed);
-                }
-                while (handler != assumed);
-            }
-        }
-
-        #endregion
 
         public int Door
         {
@@ -141,7 +107,7 @@ namespace Gardano.ViewModels.Designer.Project.Project
             {
                 var e = new PropertyChangedEventArgs(item);
 
-                _propertyChanged(this, e);
+                PropertyChanged(this, e);
             }
         }
 
