@@ -205,7 +205,7 @@ namespace Zendetor.Core
                                               where action.DateVersion.HasValue
                                               select action;
 
-            if (query.Any<ProductModel>())
+            if (query.Any())
                 return (from action in query
                         select action.DateVersion).Max();
 

@@ -32,7 +32,7 @@ namespace Zendetor.Core
                 ProductModelCollection collection = RemoteCore.Pricelist(last);
 
                 // An empty or missing list leaves any earlier file untouched.
-                if (collection != null && collection.Any<ProductModel>())
+                if (collection != null && collection.Any())
                     SerializerHelper.Serialize<ProductModelCollection>(file, collection);
             }
             catch
