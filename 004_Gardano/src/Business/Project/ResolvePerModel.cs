@@ -42,7 +42,7 @@ namespace Gardano.Business.Project
             }
             // Zero, one or more than two crossings give no section, so callers must check
             // HasValue.
-            return new Section?();
+            return null;
         }
 
         public static Orientation? OrientationForProfile(DoorModel door, ProfilModel profile)
@@ -50,7 +50,7 @@ namespace Gardano.Business.Project
             var section = ResolvePerModel.SectionForProfile(door, profile);
             if (!section.HasValue)
             {
-                return new Orientation?();
+                return null;
             }
             // Both section ends are docked against the hull of all form points; a profile touching
             // the left or right side counts as horizontal.

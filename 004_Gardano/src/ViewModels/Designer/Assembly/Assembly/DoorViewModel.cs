@@ -34,10 +34,10 @@ namespace Gardano.ViewModels.Designer.Assembly.Assembly
             // The form list is filled once from the door's forms; later changes to the door's
             // forms are not reflected here.
             this.Forms = new Form.FormViewModelCollection();
-            foreach (Gardano.ViewModels.Designer.Assembly.Form.FormViewModel _ in
+            foreach (Gardano.ViewModels.Designer.Assembly.Form.FormViewModel form in
                 door.Forms.Select(action => new ViewModels.Designer.Assembly.Form.FormViewModel(action)))
             {
-                this.Forms.Add(_);
+                this.Forms.Add(form);
             }
         }
         #endregion
