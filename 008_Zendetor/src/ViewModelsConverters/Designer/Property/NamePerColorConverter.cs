@@ -16,7 +16,7 @@ namespace Zendetor.ViewModelsConverters.Designer.Property
             // The bound value must be a boxed short; the base colour and the extra part are both
             // read from that one value.
             byte color = ColorHelper.Parse((short)value);
-            byte c16 = ColorHelper.ParseExtra((short)value);
+            byte extra = ColorHelper.ParseExtra((short)value);
 
             string namecolor = color == ColorHelper.Silver ? ColorResource.ColorSilver :
                                  color == ColorHelper.Gold ? ColorResource.ColorGold :
@@ -28,7 +28,7 @@ namespace Zendetor.ViewModelsConverters.Designer.Property
             string nameextra = string.Empty;
             // Any colour type other than Ral or Wood leaves the suffix empty, so only the base
             // name is returned.
-            switch (ColorHelper.RalOrWood(c16))
+            switch (ColorHelper.RalOrWood(extra))
             {
                 case ColorHelper.Type.RAL: nameextra = ColorResource.ExtraRal; break;
                 case ColorHelper.Type.Wood: nameextra = ColorResource.ExtraWood; break;
