@@ -103,10 +103,7 @@ namespace Gardano.Windows.Printing
                     page.Children.Add(element);
                     var content = new PageContent();
                     // PageContent takes its FixedPage through IAddChild here.
-                    IAddChild child = content;
-
-                    if (child != null)
-                        child.AddChild(page);
+                    ((IAddChild)content).AddChild(page);
 
                     fixedDocument.Pages.Add(content);
                 }
