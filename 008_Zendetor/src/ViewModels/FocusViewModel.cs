@@ -49,9 +49,9 @@ namespace Zendetor.ViewModels
         protected virtual void OnPropertyChanged(string name)
         {
            
-            var app = new PropertyChangedEventArgs(name);
+            var args = new PropertyChangedEventArgs(name);
 
-            this.PropertyChanged(this, app);
+            this.PropertyChanged(this, args);
         }
         #endregion
     }

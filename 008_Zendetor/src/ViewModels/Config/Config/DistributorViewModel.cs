@@ -212,9 +212,9 @@ namespace Zendetor.ViewModels.Config.Config
             // Raises one event per name in the order given; an empty array raises none.
             foreach (string name in names)
             {
-                var app = new PropertyChangedEventArgs(name);
+                var args = new PropertyChangedEventArgs(name);
 
-                this.PropertyChanged(this, app);
+                this.PropertyChanged(this, args);
             }
         }
         #endregion
