@@ -258,7 +258,6 @@ namespace Zendetor.Core.Services
             {
                 foreach (var form in door.Door.Forms)
                 {
-                    decimal circuit;
                     var value = Gardano.Business.Product.ProductHelper.ParseForm(form.Product);
 
                     // Front-door forms always get the 45 seal; any other form gets it only when
@@ -271,13 +270,13 @@ namespace Zendetor.Core.Services
                         }
                     }
 
-                    circuit = Gardano.Points.Circuit(form.Points);
+                    decimal circuit = Gardano.Points.Circuit(form.Points);
 
-                    var count = Gardano.Math.ToInteger((circuit + 50) / new decimal(1000));
+                    var size = Gardano.Math.ToInteger((circuit + 50) / new decimal(1000));
                     var element = new ProductViewModel()
                     {
                         Product = ProductHelper.Accessory.Seal45,
-                        Size = count
+                        Size = size
                     };
 
                     door.Elements.Add(element);

@@ -35,8 +35,8 @@ namespace Zendetor.Core.Assembly.Board18
             project.Elements.Add(bottomFrameElement);
 
             // Decimal division keeps the fraction, so a width of 2400 gives a size of 2.4.
-            var рubberFinishingElement = new ProductViewModel { Product = ProductHelper.Accessory.RubberFinishingBottomTrack, Size = length/(decimal)1000 };
-            project.Elements.Add(рubberFinishingElement);
+            var rubberFinishingElement = new ProductViewModel { Product = ProductHelper.Accessory.RubberFinishingBottomTrack, Size = length/(decimal)1000 };
+            project.Elements.Add(rubberFinishingElement);
 
             Product.PositionerRaise(project);
             Product.StoperRaise(project);

@@ -34,8 +34,8 @@ namespace Zendetor.Core.Assembly.Frame10
 
             
             // Decimal division keeps the fraction, so a width of 2400 gives a size of 2.4.
-            var рubberFinishingElement = new ProductViewModel { Product = ProductHelper.Accessory.RubberFinishingBottomTrack, Size = length / (decimal)1000 };
-            project.Elements.Add(рubberFinishingElement);
+            var rubberFinishingElement = new ProductViewModel { Product = ProductHelper.Accessory.RubberFinishingBottomTrack, Size = length / (decimal)1000 };
+            project.Elements.Add(rubberFinishingElement);
 
             // Only positioners are added at project level here, with no stoppers.
             Product.PositionerRaise(project);
