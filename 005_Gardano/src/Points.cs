@@ -285,8 +285,7 @@ namespace Gardano
 
         public decimal Circuit()
         {
-            var result = ToSections().Sum(action => action.Length());
-            return result;
+            return ToSections().Sum(action => action.Length());
         }
 
         /// <summary>
