@@ -92,8 +92,7 @@ namespace Gardano.Windows.Controls.Business.Primitives
         /// <returns>このオブジェクトが必要とするサイズ</returns>
         protected override System.Windows.Size MeasureOverride(System.Windows.Size size)
         {
-            var result = base.MeasureOverride(size);
-            return result;
+            return base.MeasureOverride(size);
         }
 
         /// <summary>
@@ -103,8 +102,7 @@ namespace Gardano.Windows.Controls.Business.Primitives
         /// <returns>実際に使用されるサイズ</returns>
         protected override System.Windows.Size ArrangeOverride(System.Windows.Size size)
         {
-            var result = base.ArrangeOverride(size);
-            return result;
+            return base.ArrangeOverride(size);
         }
 
         /// <summary>
