@@ -3,7 +3,6 @@ using Gardano.Models.Project;
 using System;
 using System.ComponentModel;
 using System.Runtime;
-using System.Threading;
 
 namespace Gardano.ViewModels.Designer.Form
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Runtime;
-using System.Threading;
 
 namespace Gardano.ViewModels.Designer.Pricing
 {

@@ -2,7 +2,6 @@ using Gardano.Models;
 using System;
 using System.ComponentModel;
 using System.Runtime;
-using System.Threading;
 
 namespace Gardano.ViewModels.Designer.Product
 {

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime;
-using System.Threading;
 
 namespace Gardano.ViewModels.Designer.Project.Project
 {
